@@ -1,0 +1,7 @@
+using XLua;
+using UnityEngine;
+
+/// <summary>
+/// Has no members, so attaching it adds no behaviour.
+/// </summary>
+public class LuaTest : MonoBehaviour { }

@@ -1,0 +1,76 @@
+using UnityEngine;
+using System.Net.Sockets;
+using XLua;
+
+//  测试代码
+[LuaCallCSharp]
+public class PingTest : MonoBehaviour
+{
+    bool isPinging = false;
+    void STDebug(string strLog)
+    {
+    }
+
+
+    /// <summary>
+    /// Each server gets its own PingData so the three loops keep separate statistics.
+    /// </summary>
+    PingData aliData = new PingData("203.0.113.1", SERVER_TYPE.SERVER_TYPE_ALI);
+    PingData txData = new PingData("203.0.113.2", SERVER_TYPE.SERVER_TYPE_TENCENT);
+    PingData bdData = new PingData("203.0.113.3", SERVER_TYPE.SERVER_TYPE_BAIDU);
+
+    // Use this for initialization
+    void Start()
+    {
+        isPinging = true;
+        
+        StartCoroutine(bdData.PingNet());
+        StartCoroutine(aliData.PingNet());
+        StartCoroutine(txData.PingNet());
+    }
+
+    public void OnApplicationQuit()
+    {
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Frame-count watchdog reset by PingNet after every ping. After 2000 frames without
+        // progress it counts a loss and restarts the loop.
+        aliData.nTimeOut++;
+        txData.nTimeOut++;
+        bdData.nTimeOut++;
+
+        if (aliData.nTimeOut > 2000)
+        {
+            aliData.nTimeOut = 0;
+            STDebug("aliyun:无响应");
+            aliData.nPingLose++;
+            // PingNet() returns a fresh enumerator here, so this stop does not match the running
+            // coroutine and the old loop may go on.
+            StopCoroutine(aliData.PingNet());
+            StartCoroutine(aliData.PingNet());
+        }
+        
+
+        if(txData.nTimeOut > 2000)
+        {
+            txData.nTimeOut = 0;
+            STDebug("tx:无响应");
+            txData.nPingLose++;
+            StopCoroutine(txData.PingNet());
+            StartCoroutine(txData.PingNet());
+        }
+        
+
+        if(bdData.nTimeOut > 2000)
+        {
+            bdData.nTimeOut = 0;
+            STDebug("baidu:无响应");
+            bdData.nPingLose++;
+            StopCoroutine(bdData.PingNet());
+            StartCoroutine(bdData.PingNet());
+        }
+    }
+}
