@@ -1,0 +1,30 @@
+// Stand-in for XLua's code-generation attributes: markers only.
+using System;
+
+namespace XLua
+{
+    public enum GenFlag { No = 0, GCOptimize = 1 }
+
+    public enum HotfixFlag { Stateless = 0, Stateful = 1, ValueTypeBoxing = 2, IgnoreProperty = 4, IgnoreNotPublic = 8, Inline = 16, IntKey = 32 }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = false)]
+    public class LuaCallCSharpAttribute : Attribute
+    {
+        public LuaCallCSharpAttribute(GenFlag flag = GenFlag.No) { }
+    }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = false)]
+    public class CSharpCallLuaAttribute : Attribute { }
+
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = false)]
+    public class HotfixAttribute : Attribute
+    {
+        public HotfixAttribute(HotfixFlag e = HotfixFlag.Stateless) { }
+    }
+
+    [AttributeUsage(AttributeTargets.Method)]
+    public class MonoPInvokeCallbackAttribute : Attribute
+    {
+        public MonoPInvokeCallbackAttribute(Type type) { }
+    }
+}
