@@ -1,0 +1,9 @@
+/// <summary>
+/// Which drag directions a widget follows.
+/// </summary>
+public enum KDragDirectionType
+{
+    All,
+    Horizontal,
+    Vertical
+}
