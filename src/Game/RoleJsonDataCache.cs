@@ -1,4 +1,3 @@
-using Game.Table;
 using Game.Util;
 using LitJson;
 using System.Collections;
