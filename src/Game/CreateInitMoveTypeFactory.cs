@@ -128,22 +128,22 @@ namespace Game {
 
                     if (sixM == '+')
                     {
-                        return objData._vX + iValue;
+                        return -objData._vX + iValue;
                     }
                     else if (sixM == '-')
                     {
-                        return objData._vX - iValue;
+                        return -objData._vX - iValue;
                     }
                     else if (sixM == '*')
                     {
-                        return objData._vX * iValue / 100;
+                        return -objData._vX * iValue / 100;
                     }
                     else if (sixM == '/')
                     {
-                        return objData._vX * 100 / iValue;
+                        return -objData._vX * 100 / iValue;
                     }
 
-                    return objData._vX;
+                    return -objData._vX;
                 }
             }
             else
@@ -208,22 +208,22 @@ namespace Game {
 
                     if (sixM == '+')
                     {
-                        return objData._vY + iValue;
+                        return -objData._vY + iValue;
                     }
                     else if (sixM == '-')
                     {
-                        return objData._vY - iValue;
+                        return -objData._vY - iValue;
                     }
                     else if (sixM == '*')
                     {
-                        return objData._vY * iValue / 100;
+                        return -objData._vY * iValue / 100;
                     }
                     else if (sixM == '/')
                     {
-                        return objData._vY * 100 / iValue;
+                        return -objData._vY * 100 / iValue;
                     }
 
-                    return objData._vY;
+                    return -objData._vY;
                 }
             }
             else
@@ -278,11 +278,11 @@ namespace Game {
 
         public static void InitMoveXTypeAndFun(string type, GameObjPropery objData, int vX, int fX, int reduceX = 100)
         {
-            // For "fx_e" the new speed replaces _vX only when its magnitude is larger than the
-            // current _vX, so a weaker push never slows the object.
+            // For "fx_e" the new speed replaces _vX only when its magnitude is larger than that of
+            // the current _vX, so a weaker push never slows the object.
             if (type == "fx_e")
             {
-                if (GameMath.Abs(vX) > objData._vX)
+                if (GameMath.Abs(vX) > GameMath.Abs(objData._vX))
                 {
                     objData._vX = vX;
                 }
