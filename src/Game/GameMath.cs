@@ -41,16 +41,6 @@ namespace Game
         {
             return !(a == b);
         }
-
-        public override bool Equals(object obj)
-        {
-            return obj is GamePos && this == (GamePos)obj;
-        }
-
-        public override int GetHashCode()
-        {
-            return HashCode.Combine(x, y, z);
-        }
     }
 
     public struct GameSize
