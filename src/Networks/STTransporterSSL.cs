@@ -39,7 +39,7 @@ namespace Networks
 		byte[] buffer;
 		int bufferOffset;
 		int pkgLength;
-		public static STTransporterSSL s_transporter = null;
+		public static System.Collections.Concurrent.ConcurrentDictionary<IntPtr, STTransporterSSL> s_transporters = new System.Collections.Concurrent.ConcurrentDictionary<IntPtr, STTransporterSSL>();
 		public STTransporterSSL(int maxBytesOnceSent = 1024 * 1024, int maxReceiveBuffer = 1024 * 1024) : base(maxBytesOnceSent, maxReceiveBuffer)
         {
 			mSendSemaphore = new HjSemaphore();
@@ -58,9 +58,8 @@ namespace Networks
 			kcpSocket = kcp;
 			if(kcpSocket!=IntPtr.Zero)
 			{
-				// Only a transporter with a kcp handle is reachable from kcpOutput; the last such
-				// Init wins.
-				s_transporter = this;
+				// Only a transporter with a kcp handle is reachable from kcpOutput, by that handle.
+				s_transporters[kcpSocket] = this;
 			}
 		}
 		public bool ValidateServerCertificate(System.Object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
@@ -134,6 +133,7 @@ namespace Networks
         }
         public override void Dispose()
         {
+			s_transporters.TryRemove(kcpSocket, out _);
 			kcpSocket = IntPtr.Zero;
 			if (mSSLStream != null)
 			{
@@ -183,9 +183,10 @@ namespace Networks
 		[MonoPInvokeCallback(typeof(stkcp_output))]
 		public static int kcpOutput(IntPtr buf, int len, IntPtr kcp, IntPtr user)
 		{
-			// Static callback for kcp output; it relies on s_transporter set in Init. The buffer
+			// Static callback for kcp output; it finds the transporter of this kcp handle. The buffer
 			// is copied into a pooled array because kcp owns buf.
-			if (s_transporter.transportState == TransportState.closed)
+			STTransporterSSL s_transporter;
+			if (!s_transporters.TryGetValue(kcp, out s_transporter) || s_transporter.transportState == TransportState.closed)
 				return 1;
 			byte[] msgObj = StreamBufferPool.GetBuffer(len);
 			Marshal.Copy(buf, msgObj, 0, len);

@@ -35,8 +35,8 @@ namespace Pomelo.DotNetClient
                 timeoutEvent.Set();
             });
 
-            // This blocks the calling thread for up to timeoutMSec while the handshake completes.
-            bool isTimeout = timeoutEvent.WaitOne(timeoutMSec);
+            // This blocks the calling thread for up to timeoutMSec, dispatching packages, while the handshake completes.
+            bool isTimeout = !WaitConnected(timeoutMSec);
 
             if (isTimeout && netWorkState != NetWorkState.CONNECTED && netWorkState != NetWorkState.ERROR)
             {
