@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
+using System.Threading;
+using GameServer;
+using Pomelo.DotNetClient;
+using SimpleJson;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class NetTests : IDisposable
+    {
+        private readonly PomeloServer server = new PomeloServer();
+
+        public NetTests()
+        {
+            server.Dict["connector.entryHandler.entry"] = 1;
+            server.Dict["onChat"] = 2;
+            server.Start();
+        }
+
+        public void Dispose()
+        {
+            server.Dispose();
+        }
+
+        // Pumps the client as NetUpdate does, once per ~frame, until done or the time is up.
+        private static bool Pump(PomeloClient client, Func<bool> done, int msec = 5000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < msec)
+            {
+                client.update(1f / 60);
+                Thread.Sleep(2);
+            }
+            return done();
+        }
+
+        private static List<NetWorkState> Track(PomeloClient client)
+        {
+            List<NetWorkState> states = new List<NetWorkState>();
+            client.NetWorkStateChangedEvent += s => { lock (states) states.Add(s); };
+            return states;
+        }
+
+        private static bool Has(List<NetWorkState> states, NetWorkState state)
+        {
+            lock (states)
+                return states.Contains(state);
+        }
+
+        private static JsonObject Request(PomeloClient client, string route, JsonObject msg)
+        {
+            JsonObject answer = null;
+            client.request(route, msg, m => answer = m);
+            Assert.True(Pump(client, () => answer != null));
+            return answer;
+        }
+
+        [Fact]
+        public void TcpClientConnectsRequestsNotifiesGetsPushAndKick()
+        {
+            PomeloClientTcp client = new PomeloClientTcp();
+            List<NetWorkState> states = Track(client);
+            bool connected = false;
+            client.initClient("127.0.0.1", server.TcpPort, false, () => connected = true);
+            Assert.True(Pump(client, () => connected));
+            Assert.Equal(new[] { NetWorkState.CONNECTING, NetWorkState.CONNECTED }, states);
+
+            JsonObject answer = Request(client, "connector.entryHandler.entry", new JsonObject { ["uid"] = 7 });
+            Assert.Equal(7L, answer["uid"]);
+            Assert.Equal(200L, answer["code"]);
+            Assert.Equal("connector.entryHandler.entry", answer["route"]);
+
+            client.notify("chat.chatHandler.send", new JsonObject { ["text"] = "hi" });
+            Assert.True(Pump(client, () => server.Notifies.Count > 0));
+            Assert.Equal("chat.chatHandler.send {\"text\":\"hi\"}", server.Notifies.ToArray()[0]);
+
+            JsonObject pushed = null;
+            client.on("onChat", m => pushed = m);
+            server.Push("onChat", new JsonObject { ["text"] = "yo" });
+            Assert.True(Pump(client, () => pushed != null));
+            Assert.Equal("yo", pushed["text"]);
+
+            server.Kick();
+            Assert.True(Pump(client, () => Has(states, NetWorkState.DISCONNECTED_BY_KICK)));
+            Assert.Equal(NetWorkState.DISCONNECTED_BY_KICK, states[states.Count - 1]);
+        }
+
+        [Fact]
+        public void TcpClientReportsErrorWhenRefused()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            PomeloClientTcp client = new PomeloClientTcp();
+            List<NetWorkState> states = Track(client);
+            client.initClient("127.0.0.1", port);
+            Assert.True(Pump(client, () => Has(states, NetWorkState.ERROR)));
+            Assert.Equal(new[] { NetWorkState.CONNECTING, NetWorkState.ERROR }, states);
+        }
+
+        [Fact]
+        public void TlsClientConnectsRequestsAndDisconnectsItself()
+        {
+            X509Certificate2 cert = X509CertificateLoader.LoadCertificate(server.Certificate.RawData);
+            X509Store store = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
+            store.Open(OpenFlags.ReadWrite);
+            store.Add(cert);
+            try
+            {
+                PomeloClientTcp client = new PomeloClientTcp();
+                List<NetWorkState> states = Track(client);
+                bool connected = false;
+                client.initClient("127.0.0.1", server.TlsPort, true, () => connected = true);
+                Assert.True(Pump(client, () => connected));
+                Assert.Equal(5L, Request(client, "area.playerHandler.move", new JsonObject { ["x"] = 5 })["x"]);
+                client.SelfDisconnect();
+                Assert.Equal(NetWorkState.DISCONNECTED_BYSELF, states[states.Count - 1]);
+            }
+            finally
+            {
+                store.Remove(cert);
+                store.Close();
+            }
+        }
+
+        [Fact]
+        public void UdpClientHandshakesAndRequests()
+        {
+            PomeloClientUdp client = new PomeloClientUdp();
+            List<NetWorkState> states = Track(client);
+            client.initClient("127.0.0.1", server.UdpPort);
+            Assert.Equal(new[] { NetWorkState.CONNECTING, NetWorkState.CONNECTED }, states);
+            Assert.Equal("a", Request(client, "connector.entryHandler.entry", new JsonObject { ["name"] = "a" })["name"]);
+            client.SelfDisconnect();
+        }
+
+        [Fact]
+        public void ProtobufEncodesRouteWithProtosAndDecodesItBack()
+        {
+            JsonObject protos = (JsonObject)SimpleJson.SimpleJson.DeserializeObject(
+                "{\"onMove\":{\"id\":{\"option\":\"required\",\"type\":\"uInt32\",\"tag\":1}," +
+                "\"dx\":{\"option\":\"optional\",\"type\":\"sInt32\",\"tag\":2}," +
+                "\"path\":{\"option\":\"repeated\",\"type\":\"Point\",\"tag\":3}," +
+                "\"__messages\":{\"Point\":{\"x\":{\"option\":\"required\",\"type\":\"double\",\"tag\":1}}}}}");
+            Pomelo.Protobuf.Protobuf protobuf = new Pomelo.Protobuf.Protobuf(protos, protos);
+            JsonObject msg = new JsonObject { ["id"] = 150L, ["dx"] = -2L, ["path"] = new List<object> { new JsonObject { ["x"] = 1.5 } } };
+            byte[] bytes = protobuf.encode("onMove", msg);
+            Assert.Equal(new byte[] { 0x08, 0x96, 0x01, 0x10, 0x03, 0x1a, 0x09, 0x09 }, bytes[..8]);
+            Assert.Equal(msg.ToString(), protobuf.decode("onMove", bytes).ToString());
+        }
+    }
+}
