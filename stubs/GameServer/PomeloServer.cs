@@ -438,10 +438,11 @@ namespace GameServer
                     stream.Write(package, 0, package.Length);
             }
 
+            // The client reads the kick, then closes its side, which ends this session's loop.
             public override void Kick()
             {
                 base.Kick();
-                Close();
+                client.Client.Shutdown(SocketShutdown.Send);
             }
 
             public override void Close()
