@@ -28,13 +28,14 @@ namespace Game.Tests
             server.Dispose();
         }
 
-        // Pumps the client as NetUpdate does, once per ~frame, until done or the time is up.
-        private static bool Pump(PomeloClient client, Func<bool> done, int msec = 5000)
+        // Pumps the clients as NetUpdate does, once per ~frame, until done or the time is up.
+        private static bool Pump(Func<bool> done, params PomeloClient[] clients)
         {
             Stopwatch watch = Stopwatch.StartNew();
-            while (!done() && watch.ElapsedMilliseconds < msec)
+            while (!done() && watch.ElapsedMilliseconds < 5000)
             {
-                client.update(1f / 60);
+                foreach (PomeloClient client in clients)
+                    client.update(1f / 60);
                 Thread.Sleep(2);
             }
             return done();
@@ -57,7 +58,7 @@ namespace Game.Tests
         {
             JsonObject answer = null;
             client.request(route, msg, m => answer = m);
-            Assert.True(Pump(client, () => answer != null));
+            Assert.True(Pump(() => answer != null, client));
             return answer;
         }
 
@@ -68,7 +69,7 @@ namespace Game.Tests
             List<NetWorkState> states = Track(client);
             bool connected = false;
             client.initClient("127.0.0.1", server.TcpPort, false, () => connected = true);
-            Assert.True(Pump(client, () => connected));
+            Assert.True(Pump(() => connected, client));
             Assert.Equal(new[] { NetWorkState.CONNECTING, NetWorkState.CONNECTED }, states);
 
             JsonObject answer = Request(client, "connector.entryHandler.entry", new JsonObject { ["uid"] = 7 });
@@ -77,17 +78,17 @@ namespace Game.Tests
             Assert.Equal("connector.entryHandler.entry", answer["route"]);
 
             client.notify("chat.chatHandler.send", new JsonObject { ["text"] = "hi" });
-            Assert.True(Pump(client, () => server.Notifies.Count > 0));
+            Assert.True(Pump(() => server.Notifies.Count > 0, client));
             Assert.Equal("chat.chatHandler.send {\"text\":\"hi\"}", server.Notifies.ToArray()[0]);
 
             JsonObject pushed = null;
             client.on("onChat", m => pushed = m);
             server.Push("onChat", new JsonObject { ["text"] = "yo" });
-            Assert.True(Pump(client, () => pushed != null));
+            Assert.True(Pump(() => pushed != null, client));
             Assert.Equal("yo", pushed["text"]);
 
             server.Kick();
-            Assert.True(Pump(client, () => Has(states, NetWorkState.DISCONNECTED_BY_KICK)));
+            Assert.True(Pump(() => Has(states, NetWorkState.DISCONNECTED_BY_KICK), client));
             Assert.Equal(NetWorkState.DISCONNECTED_BY_KICK, states[states.Count - 1]);
         }
 
@@ -101,7 +102,7 @@ namespace Game.Tests
             PomeloClientTcp client = new PomeloClientTcp();
             List<NetWorkState> states = Track(client);
             client.initClient("127.0.0.1", port);
-            Assert.True(Pump(client, () => Has(states, NetWorkState.ERROR)));
+            Assert.True(Pump(() => Has(states, NetWorkState.ERROR), client));
             Assert.Equal(new[] { NetWorkState.CONNECTING, NetWorkState.ERROR }, states);
         }
 
@@ -118,7 +119,7 @@ namespace Game.Tests
                 List<NetWorkState> states = Track(client);
                 bool connected = false;
                 client.initClient("127.0.0.1", server.TlsPort, true, () => connected = true);
-                Assert.True(Pump(client, () => connected));
+                Assert.True(Pump(() => connected, client));
                 Assert.Equal(5L, Request(client, "area.playerHandler.move", new JsonObject { ["x"] = 5 })["x"]);
                 client.SelfDisconnect();
                 Assert.Equal(NetWorkState.DISCONNECTED_BYSELF, states[states.Count - 1]);
@@ -139,6 +140,44 @@ namespace Game.Tests
             Assert.Equal(new[] { NetWorkState.CONNECTING, NetWorkState.CONNECTED }, states);
             Assert.Equal("a", Request(client, "connector.entryHandler.entry", new JsonObject { ["name"] = "a" })["name"]);
             client.SelfDisconnect();
+        }
+
+        [Fact]
+        public void TwoKcpClientsHandshakeAndRequestAtOnceIncludingMessagesOverOneMtu()
+        {
+            PomeloClientKcp a = new PomeloClientKcp { nKcpConv = 11 };
+            PomeloClientKcp b = new PomeloClientKcp { nKcpConv = 12 };
+            List<NetWorkState> statesA = Track(a), statesB = Track(b);
+            a.initClient("127.0.0.1", server.KcpPort);
+            b.initClient("127.0.0.1", server.KcpPort);
+            Assert.True(Pump(() => Has(statesA, NetWorkState.CONNECTED) && Has(statesB, NetWorkState.CONNECTED), a, b));
+
+            string big = new string('k', 3000);
+            JsonObject answerA = null, answerB = null;
+            a.request("connector.entryHandler.entry", new JsonObject { ["text"] = big }, m => answerA = m);
+            b.request("connector.entryHandler.entry", new JsonObject { ["text"] = "b" }, m => answerB = m);
+            Assert.True(Pump(() => answerA != null && answerB != null, a, b));
+            Assert.Equal(big, answerA["text"]);
+            Assert.Equal("b", answerB["text"]);
+            a.SelfDisconnect();
+            b.SelfDisconnect();
+        }
+
+        [Fact]
+        public void KcpClientReconnectsFourTimesThenTimesOutWhenNothingAnswers()
+        {
+            using (Socket silent = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+            {
+                silent.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+                PomeloClientKcp client = new PomeloClientKcp();
+                List<NetWorkState> states = Track(client);
+                client.initClient("127.0.0.1", ((IPEndPoint)silent.LocalEndPoint).Port);
+                // The connect timeout counts update calls: 5000 ms is 300 calls at 60 per second.
+                for (int i = 0; i < 2000 && !Has(states, NetWorkState.TIMEOUT); i++)
+                    client.update(1f / 60);
+                NetWorkState c = NetWorkState.CONNECTING;
+                Assert.Equal(new[] { c, c, c, c, c, NetWorkState.TIMEOUT }, states);
+            }
         }
 
         [Fact]

@@ -89,7 +89,7 @@ namespace Pomelo.DotNetClient
             };
 
             // Port 0 lets the OS pick the local port.
-            EndPoint ep = new IPEndPoint(IPAddress.Any, 0);
+            EndPoint ep = new IPEndPoint(ip.AddressFamily == AddressFamily.InterNetworkV6 ? IPAddress.IPv6Any : IPAddress.Any, 0);
             EndPoint remotePoint = ip;
 
             socket.Bind(ep);
