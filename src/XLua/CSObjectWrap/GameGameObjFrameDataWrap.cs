@@ -203,7 +203,7 @@ namespace XLua.CSObjectWrap
                 ObjectTranslator translator = Translator(L);
                 // Returns the shallow MemberwiseClone. Lua callers get a new frame whose lists and
                 // dictionary are still shared with the source.
-                GameObjFrameData copy = ((GameObjFrameData)translator.FastGetCSObj(L, 1)).Clone();
+                GameObjFrameData copy = (GameObjFrameData)((GameObjFrameData)translator.FastGetCSObj(L, 1)).Clone();
                 // PushAny is used here, which pushes the copy under its runtime type.
                 translator.PushAny(L, copy);
                 return 1;

@@ -7,7 +7,6 @@ namespace XLua
     /// </summary>
     public static class WrapPusher
     {
-#if XLUA_GAME_WRAPS
         public static void PushGameAtkDistance(this ObjectTranslator translator, IntPtr L, Game.AtkDistance val) { translator.PushAny(L, val); }
         public static void PushGameAtkRangeState(this ObjectTranslator translator, IntPtr L, Game.AtkRangeState val) { translator.PushAny(L, val); }
         public static void PushGameBodyState(this ObjectTranslator translator, IntPtr L, Game.BodyState val) { translator.PushAny(L, val); }
@@ -23,6 +22,7 @@ namespace XLua
         public static void PushGameRoleType(this ObjectTranslator translator, IntPtr L, Game.RoleType val) { translator.PushAny(L, val); }
         public static void PushGameTrueFalseState(this ObjectTranslator translator, IntPtr L, Game.TrueFalseState val) { translator.PushAny(L, val); }
         public static void PushGameUTKPosState(this ObjectTranslator translator, IntPtr L, Game.UTKPosState val) { translator.PushAny(L, val); }
+#if XLUA_UI_WRAPS
         public static void PushUnityEngineVector2(this ObjectTranslator translator, IntPtr L, UnityEngine.Vector2 val) { translator.PushAny(L, val); }
 #endif
         public static void PushKDragDirectionType(this ObjectTranslator translator, IntPtr L, KDragDirectionType val) { translator.PushAny(L, val); }

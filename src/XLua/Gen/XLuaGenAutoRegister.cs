@@ -9,7 +9,6 @@ namespace XLua.CSObjectWrap
     {
         static void wrapInit0(LuaEnv luaenv, ObjectTranslator translator)
         {
-#if XLUA_GAME_WRAPS
             translator.DelayWrapLoader(typeof(Game.AtkRangeState), GameAtkRangeStateWrap.__Register);
             translator.DelayWrapLoader(typeof(Game.AtkDistance), GameAtkDistanceWrap.__Register);
             translator.DelayWrapLoader(typeof(Game.BodyState), GameBodyStateWrap.__Register);
@@ -30,6 +29,7 @@ namespace XLua.CSObjectWrap
             translator.DelayWrapLoader(typeof(Game.RoleSubType), GameRoleSubTypeWrap.__Register);
             translator.DelayWrapLoader(typeof(Game.RoleType), GameRoleTypeWrap.__Register);
             translator.DelayWrapLoader(typeof(Game.Util.Singleton<GameChannel.ChannelManager>), GameUtilSingleton_1_GameChannelChannelManager_Wrap.__Register);
+#if XLUA_UI_WRAPS
             translator.DelayWrapLoader(typeof(UGUIUtils), UGUIUtilsWrap.__Register);
             translator.DelayWrapLoader(typeof(UnityEngine.UI.InputField.OnChangeEvent), UnityEngineUIInputFieldOnChangeEventWrap.__Register);
 #endif

@@ -1,0 +1,88 @@
+-- The functions STCSharpCallLua.ReloadLua binds, in their plainest working form.
+CSharpCallLua = {}
+local M = CSharpCallLua
+local listeners = {}
+
+M.netWaits = {}
+
+function M.AddListener(id, fn)
+  listeners[id] = listeners[id] or {}
+  table.insert(listeners[id], fn)
+end
+
+function M.RemoveListener(id, fn)
+  for i, f in ipairs(listeners[id] or {}) do
+    if f == fn then table.remove(listeners[id], i) return end
+  end
+end
+
+local function dispatch(id, ...)
+  for _, fn in ipairs({ table.unpack(listeners[id] or {}) }) do fn(...) end
+end
+
+function M.PostEvent(strMsgId, strValue) dispatch(strMsgId, strValue) end
+function M.Toast(strMsg) print('[Toast] ' .. tostring(strMsg)) end
+function M.ToastError(strMsg) print('[ToastError] ' .. tostring(strMsg)) end
+function M.Log(strMsg) print('[Log] ' .. tostring(strMsg)) end
+
+function M.ShowUI(strUIName, ...)
+  print('[ShowUI] ' .. tostring(strUIName))
+  dispatch('ShowUI', strUIName, ...)
+end
+
+function M.NetDisconnect(isReConnect) dispatch('NetDisconnect', isReConnect) end
+function M.RemoveNetWait(strMsgID) M.netWaits[strMsgID] = nil end
+function M.RemoveAllNetWait() M.netWaits = {} end
+
+local PlayerPrefs = CS.UnityEngine.PlayerPrefs
+function M.ResolutionLV() return PlayerPrefs.GetInt('ResolutionLV', 1) end
+function M.GameFps() return PlayerPrefs.GetInt('GameFps', 60) end
+function M.IsEnglish()
+  local lang = PlayerPrefs.GetString('LANGUAGE_SELECT', '0')
+  if lang == '0' then lang = CS.UnityEngine.Application.systemLanguage:ToString() end
+  return lang == 'English'
+end
+
+function M.DictionaryToTable(dic)
+  local t = {}
+  for k, v in pairs(dic) do t[k] = v end
+  M.table = t
+  return t
+end
+
+function M.SendIAPVerify(strData) dispatch('SendIAPVerify', strData) end
+
+function M.OnApplicationFocus(focusState) dispatch('OnApplicationFocus', focusState) end
+function M.OnApplicationPause(pauseState) dispatch('OnApplicationPause', pauseState) end
+function M.OnApplicationQuit() dispatch('OnApplicationQuit') end
+
+function M.LuaWillRestart()
+  dispatch('LuaWillRestart')
+  listeners = {}
+end
+
+-- The fight: a single-player game and replays run on the fight logic.
+function M.EnterSingleMode()
+  M.singleMode = true
+  dispatch('EnterSingleMode')
+end
+
+function M.PlayReplay(strJson)
+  M.replayJson = strJson
+  M.replayResult = CS.Game.GameManager.RunLogic(strJson)
+end
+
+function M.ReplayJson() return M.replayJson end
+
+function M.WriteJson(strPath)
+  local f = assert(io.open(strPath, 'w'))
+  f:write(M.replayJson or '')
+  f:close()
+end
+
+function M.GetGameData() return M.gameData end
+function M.GetInputController() return M.inputControllers end
+
+function M.ShowHallList(strData) dispatch('ShowHallList', strData) end
+
+return M
