@@ -153,7 +153,7 @@ public class KPageView : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
 
     /// <summary>
     /// h is the scrollable overflow width. Example: page 600 wide, spacing 20, 3 pages, viewport
-    /// 600 gives h = 1800 + 40 - 600 = 1240, so posList = [0, 600/1240 ≈ 0.484, 1].
+    /// 600 gives h = 1800 + 40 - 600 = 1240, so posList = [0, 620/1240 = 0.5, 1]: a page step is its width plus spacing.
     /// </summary>
     IEnumerator InitPos(int page)
     {
@@ -169,7 +169,7 @@ public class KPageView : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
         for (int i = 1; i < pageCount - 1; i++)
         {
             //数组记录的是滚动条的位置数值
-            posList.Add(GetComponent<RectTransform>().rect.width * i / h);
+            posList.Add((oringinGo.GetComponent<RectTransform>().rect.width + ((HorizontalOrVerticalLayoutGroup)rect.content.GetComponent<HorizontalLayoutGroup>()).spacing) * i / h);
         }
         // posList ends with one entry per page, from 0 to 1. A single page gives only [0].
         if (pageCount > 1)

@@ -65,12 +65,11 @@ public class KRelation : MonoBehaviour
         }
         else if (rp == RelationPosition.Left)
         {
-            // Left adds rect.max.x and Right adds rect.min.x.
-            ds += new Vector2(rt.anchoredPosition.x + rt.rect.max.x, 0);
+            ds += new Vector2(rt.anchoredPosition.x + rt.rect.min.x, 0);
         }
         else if (rp == RelationPosition.Right)
         {
-            ds += new Vector2(rt.anchoredPosition.x + rt.rect.min.x, 0);
+            ds += new Vector2(rt.anchoredPosition.x + rt.rect.max.x, 0);
         }
         else if (rp == RelationPosition.Left_Middle_Right)
         {

@@ -67,16 +67,17 @@ public class UGUIUtils
             // left edge
             direction.x = direction.x > 0 ? 0 : direction.x;
             // Worked x: content at -100 with the point 50 right of centre gives -150, so 150 /
-            // (800 - 500) = 0.5. Positive x is clamped to 0, the left edge.
+            // (800 - 500) = 0.5. Positive x is clamped to 0, the left edge; content no wider than
+            // the viewport stays at 0.
             var distanceX = content.rect.width - viewport.rect.width;
             direction.x = Mathf.Abs(direction.x);
-            var xProgress = direction.x / distanceX;
+            var xProgress = distanceX > 0 ? direction.x / distanceX : 0;
 
             // Content moves up to reveal lower rows, so y is clamped at 0 and measured from the
             // top.
             direction.y = direction.y < 0 ? 0 : direction.y;
             var distanceY = content.rect.height - viewport.rect.height;
-            var yProgress = direction.y / distanceY;
+            var yProgress = distanceY > 0 ? direction.y / distanceY : 0;
 
             // A vertical normalized position of 1 is the top, hence the flip; yProgress 0.25 gives
             // 0.75.
@@ -109,12 +110,12 @@ public class UGUIUtils
             direction.x = direction.x > 0 ? 0 : direction.x;
             var distanceX = scrollRect.content.rect.width - scrollRect.viewport.rect.width;
             direction.x = Mathf.Abs(direction.x);
-            var xProgress = direction.x / distanceX;
+            var xProgress = distanceX > 0 ? direction.x / distanceX : 0;
             scrollRect.horizontalNormalizedPosition = xProgress;
 
             direction.y = direction.y < 0 ? 0 : direction.y;
             var distanceY = scrollRect.content.rect.height - scrollRect.viewport.rect.height;
-            var yProgress = direction.y / distanceY;
+            var yProgress = distanceY > 0 ? direction.y / distanceY : 0;
             scrollRect.verticalNormalizedPosition = 1f - yProgress;
         }
     }

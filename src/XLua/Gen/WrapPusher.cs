@@ -22,9 +22,7 @@ namespace XLua
         public static void PushGameRoleType(this ObjectTranslator translator, IntPtr L, Game.RoleType val) { translator.PushAny(L, val); }
         public static void PushGameTrueFalseState(this ObjectTranslator translator, IntPtr L, Game.TrueFalseState val) { translator.PushAny(L, val); }
         public static void PushGameUTKPosState(this ObjectTranslator translator, IntPtr L, Game.UTKPosState val) { translator.PushAny(L, val); }
-#if XLUA_UI_WRAPS
         public static void PushUnityEngineVector2(this ObjectTranslator translator, IntPtr L, UnityEngine.Vector2 val) { translator.PushAny(L, val); }
-#endif
         public static void PushKDragDirectionType(this ObjectTranslator translator, IntPtr L, KDragDirectionType val) { translator.PushAny(L, val); }
         public static void PushLeanTweenType(this ObjectTranslator translator, IntPtr L, LeanTweenType val) { translator.PushAny(L, val); }
         public static void PushPomeloDotNetClientMessageType(this ObjectTranslator translator, IntPtr L, Pomelo.DotNetClient.MessageType val) { translator.PushAny(L, val); }

@@ -29,10 +29,8 @@ namespace XLua.CSObjectWrap
             translator.DelayWrapLoader(typeof(Game.RoleSubType), GameRoleSubTypeWrap.__Register);
             translator.DelayWrapLoader(typeof(Game.RoleType), GameRoleTypeWrap.__Register);
             translator.DelayWrapLoader(typeof(Game.Util.Singleton<GameChannel.ChannelManager>), GameUtilSingleton_1_GameChannelChannelManager_Wrap.__Register);
-#if XLUA_UI_WRAPS
             translator.DelayWrapLoader(typeof(UGUIUtils), UGUIUtilsWrap.__Register);
             translator.DelayWrapLoader(typeof(UnityEngine.UI.InputField.OnChangeEvent), UnityEngineUIInputFieldOnChangeEventWrap.__Register);
-#endif
             translator.DelayWrapLoader(typeof(KDragDirectionType), KDragDirectionTypeWrap.__Register);
             translator.DelayWrapLoader(typeof(LeanTweenType), LeanTweenTypeWrap.__Register);
             translator.DelayWrapLoader(typeof(TweenAction), TweenActionWrap.__Register);

@@ -8,15 +8,21 @@ namespace UnityEngine.UI
     // Scroll maths shared with LoopScrollRect. axis 0 is x, 1 is y; 0 is left/bottom and 1 right/top.
     internal static class ScrollMath
     {
-        // The content's extent on one axis in the viewport's space, and the viewport's.
+        // A rect's extent in the viewport's space.
+        internal static Rect InView(RectTransform rt, RectTransform view)
+        {
+            Rect r = rt.rect;
+            Vector3 a = view.InverseTransformPoint(rt.TransformPoint(new Vector3(r.xMin, r.yMin, 0f)));
+            Vector3 b = view.InverseTransformPoint(rt.TransformPoint(new Vector3(r.xMax, r.yMax, 0f)));
+            return new Rect(Mathf.Min(a.x, b.x), Mathf.Min(a.y, b.y), Mathf.Abs(b.x - a.x), Mathf.Abs(b.y - a.y));
+        }
+
         static void Extents(RectTransform content, RectTransform view, int axis, out float contentMin, out float viewMin, out float hidden)
         {
-            Rect r = content.rect, v = view.rect;
-            Vector3 a = view.InverseTransformPoint(content.TransformPoint(new Vector3(r.xMin, r.yMin, 0f)));
-            Vector3 b = view.InverseTransformPoint(content.TransformPoint(new Vector3(r.xMax, r.yMax, 0f)));
-            contentMin = axis == 0 ? Mathf.Min(a.x, b.x) : Mathf.Min(a.y, b.y);
+            Rect c = InView(content, view), v = view.rect;
+            contentMin = axis == 0 ? c.xMin : c.yMin;
             viewMin = axis == 0 ? v.xMin : v.yMin;
-            hidden = axis == 0 ? Mathf.Abs(b.x - a.x) - v.width : Mathf.Abs(b.y - a.y) - v.height;
+            hidden = axis == 0 ? c.width - v.width : c.height - v.height;
         }
 
         internal static float Hidden(RectTransform content, RectTransform view, int axis)
@@ -46,6 +52,18 @@ namespace UnityEngine.UI
             else p.y += delta;
             content.anchoredPosition = p;
             return true;
+        }
+
+        // Puts the content at target on the enabled axes that have something to scroll, clamped to
+        // the ends; false when it did not move.
+        internal static bool Follow(RectTransform content, RectTransform view, bool horizontal, bool vertical, Vector2 target)
+        {
+            Vector2 old = content.anchoredPosition;
+            bool moveX = horizontal && Hidden(content, view, 0) > 0f, moveY = vertical && Hidden(content, view, 1) > 0f;
+            content.anchoredPosition = new Vector2(moveX ? target.x : old.x, moveY ? target.y : old.y);
+            if (moveX) Set(content, view, 0, Mathf.Clamp01(Get(content, view, 0)));
+            if (moveY) Set(content, view, 1, Mathf.Clamp01(Get(content, view, 1)));
+            return Vector2.SqrMagnitude(content.anchoredPosition - old) > 0f;
         }
     }
 
@@ -100,17 +118,11 @@ namespace UnityEngine.UI
             m_Dragging = true;
         }
 
-        // The content follows the pointer on the enabled axes that have something to scroll, clamped to the ends.
         public virtual void OnDrag(PointerEventData eventData)
         {
             if (!m_Dragging || eventData.button != PointerEventData.InputButton.Left || !IsActive()) return;
             RectTransformUtility.ScreenPointToLocalPointInRectangle(viewRect, eventData.position, eventData.pressEventCamera, out Vector2 localCursor);
-            Vector2 old = m_Content.anchoredPosition, target = m_ContentStartPosition + (localCursor - m_PointerStartLocalCursor);
-            bool moveX = m_Horizontal && ScrollMath.Hidden(m_Content, viewRect, 0) > 0f, moveY = m_Vertical && ScrollMath.Hidden(m_Content, viewRect, 1) > 0f;
-            m_Content.anchoredPosition = new Vector2(moveX ? target.x : old.x, moveY ? target.y : old.y);
-            if (moveX) ScrollMath.Set(m_Content, viewRect, 0, Mathf.Clamp01(ScrollMath.Get(m_Content, viewRect, 0)));
-            if (moveY) ScrollMath.Set(m_Content, viewRect, 1, Mathf.Clamp01(ScrollMath.Get(m_Content, viewRect, 1)));
-            if (Vector2.SqrMagnitude(m_Content.anchoredPosition - old) > 0f)
+            if (ScrollMath.Follow(m_Content, viewRect, m_Horizontal, m_Vertical, m_ContentStartPosition + (localCursor - m_PointerStartLocalCursor)))
                 m_OnValueChanged.Invoke(normalizedPosition);
         }
 
