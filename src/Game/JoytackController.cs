@@ -10,6 +10,15 @@ namespace Game
     public class JoytackController : Singleton<JoytackController>
     {
         private Dictionary<int, int> dicKeyState = new Dictionary<int, int>();
+        private Dictionary<int, GameBtnClick> dicBtn = new Dictionary<int, GameBtnClick>();
+
+        /// <summary>
+        /// Binds an on-screen button to a game key id: the button's pointer events then drive that key.
+        /// </summary>
+        public void SetBtn(int key, GameBtnClick btn)
+        {
+            dicBtn[key] = btn;
+        }
 
         /// <summary>
         /// Called by a button's pointer events with KeyState.Down or KeyState.Up.
@@ -22,6 +31,11 @@ namespace Game
         public int getKeystate(int key)
         {
             int state;
+            GameBtnClick btn;
+            if (dicBtn.TryGetValue(key, out btn) && btn != null)
+            {
+                return btn.keyState;
+            }
             return dicKeyState.TryGetValue(key, out state) ? state : KeyState.Uped;
         }
 
@@ -30,6 +44,13 @@ namespace Game
             foreach (int key in new List<int>(dicKeyState.Keys))
             {
                 dicKeyState[key] = KeyBoardUtil.GetClientState(dicKeyState[key]);
+            }
+            foreach (GameBtnClick btn in dicBtn.Values)
+            {
+                if (btn != null)
+                {
+                    btn.UpdateFrame();
+                }
             }
         }
 

@@ -162,10 +162,9 @@ namespace Game
                 for (int i = 0; i < gameData.lsGameObj.Count; i++)
                 {
                     GameObjData obj = gameData.lsGameObj[i];
-                    if (IsRoleAtk(roleData, obj, false))
+                    if (obj.gameObjPropery.roleType != roleData.gameObjPropery.roleType && IsRoleAtk(roleData, obj, false))
                     {
                         // The nearest attacking object is chosen by centre-to-centre x distance.
-                        // Self can also match if it is attacking.
                         int dis = Math.Abs((obj.gameObjPropery.pos.x - roleData.gameObjPropery.pos.x));
                         if (atkEnemy == null)
                         {
@@ -1486,7 +1485,7 @@ namespace Game
                 {
                     remain = emeny.roleJsonData.dicAni["move"].frameCount;
                 }
-                comandEndFrame = (int)self.gameObjPropery.curFrameCount + 20;
+                comandEndFrame = (int)self.gameObjPropery.curFrameCount + remain;
             }
             else
             {
