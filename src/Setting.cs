@@ -11,7 +11,8 @@ public class Setting
 {
     public static string PASSPORT_URL
     {
-        get { return "http://passport.game.example/"; }
+        // The environment variable PASSPORT_URL points runs and tests at a stand-in server.
+        get { return System.Environment.GetEnvironmentVariable("PASSPORT_URL") ?? "http://passport.game.example/"; }
     }
     
 

@@ -83,6 +83,24 @@ end
 function M.GetGameData() return M.gameData end
 function M.GetInputController() return M.inputControllers end
 
-function M.ShowHallList(strData) dispatch('ShowHallList', strData) end
+-- The passport server's region list: a button per region on the launch layer. The choice is kept for the
+-- next launch and ends the launch's wait for a server platform.
+function M.ShowHallList(strData)
+  local GameObject = CS.UnityEngine.GameObject
+  local hall = GameObject('HallList')
+  hall.transform:SetParent(GameObject.Find('UIRoot/LuanchLayer').transform, false)
+  print('[ShowHallList] choose a region:')
+  for _, region in pairs(CS.MiniJSONXLua.Json.Deserialize(strData)) do
+    local plat = region.plat
+    local button = GameObject(region.name)
+    button.transform:SetParent(hall.transform, false)
+    button:AddComponent(typeof(CS.UnityEngine.UI.Button)).onClick:AddListener(function()
+      CS.UnityEngine.PlayerPrefs.SetInt('Setting.DEFAULT_SERVER_PLAT_TYPE', plat)
+      CS.Setting.SERVER_PLAT_TYPE = plat
+      GameObject.Destroy(hall)
+    end)
+    print('  ' .. region.name)
+  end
+end
 
 return M

@@ -6,6 +6,7 @@ public class Logger
     public enum LogType
     {
         NetError,
+        OtherError,
     }
 
     public static void LogIOS(string s)
