@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Json;
 using UnityEngine;
 
 namespace AssetBundles
@@ -12,14 +13,40 @@ namespace AssetBundles
         public static string ManifestBundleName;
 
         readonly Dictionary<string, UnityEngine.Object> assetsCaching = new Dictionary<string, UnityEngine.Object>();
+        // A bundle is the folder of its assets; loading one asset loads the bundle, as on the client.
+        readonly HashSet<string> loadedBundles = new HashSet<string>();
         GameObject placeholders;
 
+        // Cached assets, and the art of bundles already loaded.
         public UnityEngine.Object GetAssetCache(string assetPath)
         {
             UnityEngine.Object target;
-            assetsCaching.TryGetValue(assetPath, out target);
+            if (!assetsCaching.TryGetValue(assetPath, out target) && IsArt(assetPath) && loadedBundles.Contains(BundleName(assetPath)))
+            {
+                target = LoadAsset(assetPath, typeof(UnityEngine.Object));
+            }
             return target;
         }
+
+        public bool isFileExists(string assetPath)
+        {
+            return assetsCaching.ContainsKey(assetPath) || File.Exists(DataFile(assetPath));
+        }
+
+        // The bundle name is null for a path that is neither a data file nor art.
+        public void MapAssetPath(string assetPath, out string assetbundleName, out string assetName)
+        {
+            assetName = assetPath;
+            assetbundleName = IsArt(assetPath) || File.Exists(DataFile(assetPath)) ? BundleName(assetPath) : null;
+        }
+
+        static string DataFile(string assetPath) { return Path.Combine(Application.streamingAssetsPath, assetPath); }
+
+        static string BundleName(string assetPath) { return (Path.GetDirectoryName(assetPath) ?? "").Replace('\\', '/').ToLowerInvariant() + ".assetbundle"; }
+
+        static readonly string[] artExtensions = { ".prefab", ".controller", ".mp3", ".wav", ".ogg", ".mat" };
+
+        static bool IsArt(string assetPath) { return Array.IndexOf(artExtensions, Path.GetExtension(assetPath).ToLowerInvariant()) >= 0; }
 
         // Text assets are read from the data folder; anything else is art: a blank GameObject (with a
         // RectTransform under ui/) kept under an inactive holder, so only its clones take part in the scene.
@@ -30,7 +57,8 @@ namespace AssetBundles
             {
                 return target;
             }
-            if (typeof(TextAsset).IsAssignableFrom(assetType))
+            string ext = Path.GetExtension(assetPath).ToLowerInvariant();
+            if (typeof(TextAsset).IsAssignableFrom(assetType) || (assetType == typeof(UnityEngine.Object) && !IsArt(assetPath)))
             {
                 string file = Path.Combine(Application.streamingAssetsPath, assetPath);
                 if (!File.Exists(file))
@@ -39,7 +67,7 @@ namespace AssetBundles
                 }
                 target = new TextAsset(File.ReadAllText(file)) { name = Path.GetFileNameWithoutExtension(assetPath) };
             }
-            else if (assetType == typeof(GameObject))
+            else if (assetType == typeof(GameObject) || ext == ".prefab")
             {
                 if (placeholders == null)
                 {
@@ -52,15 +80,56 @@ namespace AssetBundles
                 {
                     go.AddComponent<RectTransform>();
                 }
+                if (assetPath.StartsWith("art/model/"))
+                {
+                    go.AddComponent<Animator>();
+                }
                 go.transform.SetParent(placeholders.transform, false);
                 target = go;
+            }
+            else if (ext == ".controller")
+            {
+                target = Controller(Path.GetFileNameWithoutExtension(assetPath));
+            }
+            else if (ext == ".mat")
+            {
+                target = new Material { name = Path.GetFileNameWithoutExtension(assetPath) };
+            }
+            else if (IsArt(assetPath) || assetType == typeof(AudioClip))
+            {
+                target = AudioClip.Create(Path.GetFileNameWithoutExtension(assetPath), 44100, 1, 44100, false);
             }
             else
             {
                 return null;
             }
             assetsCaching[assetPath] = target;
+            loadedBundles.Add(BundleName(assetPath));
             return target;
+        }
+
+        // A role's controller has one state (clip) per action of the role's frame data (<role>data.json),
+        // a frame lasting 1/60 s, as its art was made for those actions.
+        static RuntimeAnimatorController Controller(string role)
+        {
+            var clips = new List<AnimationClip>();
+            string dir = DataFile("jsondata/roledata");
+            string[] files = Directory.Exists(dir) ? Directory.GetFiles(dir, role + "data.json", SearchOption.AllDirectories) : new string[0];
+            if (files.Length > 0)
+            {
+                using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(files[0])))
+                {
+                    JsonElement acts;
+                    if (doc.RootElement.TryGetProperty("aniDic", out acts))
+                    {
+                        foreach (JsonProperty act in acts.EnumerateObject())
+                        {
+                            clips.Add(new AnimationClip { name = act.Name, length = act.Value.GetProperty("framecount").GetInt32() / 60f });
+                        }
+                    }
+                }
+            }
+            return new RuntimeAnimatorController { name = role, animationClips = clips.ToArray() };
         }
 
         public BaseAssetAsyncLoader LoadAssetAsync(string assetPath, Type assetType)
@@ -82,6 +151,7 @@ namespace AssetBundles
         public IEnumerator Cleanup()
         {
             assetsCaching.Clear();
+            loadedBundles.Clear();
             if (placeholders != null)
             {
                 Destroy(placeholders);
