@@ -267,6 +267,7 @@ public class AudioController : MonoSingleton<AudioController>
             audioArray[i].clip = null;
         }
 
+        lsAudioSource.ForEach(objectStack.Push);
         lsAudioSource.Clear();
         lsAudioOnlyType.Clear();
         lsAudioSourceTime.Clear();
@@ -367,9 +368,7 @@ public class AudioController : MonoSingleton<AudioController>
                 {
                     bl = (i * 1.0f / step);
                     float nv = v * (1 - bl);
-                    // This overwrites the stored music volume itself, so it stays at 0 after the
-                    // fade until it is set again.
-                    SetMusicVolume(nv);
+                    BGMAudioSource.volume = nv;
 
                     if (i < step)
                     {

@@ -16,6 +16,7 @@ public class GameManager
     
     private GameLogicManager _logicManager;
     public GameLogicManager LogicManager { get { return _logicManager; } }
+    public GameData GameData { get { return gameData; } }
 
     public event Action framelogicEx;
     public void Init()

@@ -36,8 +36,7 @@ namespace GameView
         //人物模型数据缓存
         public Dictionary<string, GameObjectPool> dicRoleCache;
         /// <summary>
-        /// Frame dictionaries are recycled through this pool, so a stored dictionary may come back
-        /// still holding entries from an earlier frame.
+        /// Frame dictionaries are recycled through this pool and come back empty.
         /// </summary>
         public ObjectPoolWithReset<Dictionary<uint, RoleViewProperty>> poolRoleViewData;
         private ObjectPoolWithReset<EffectObjData> poolEffectObjData;
@@ -123,7 +122,7 @@ namespace GameView
             dicRoleCache = new Dictionary<string, GameObjectPool>();
             lsRealRoleViewPro = new List<Dictionary<uint, RoleViewProperty>>(8);
 
-            poolRoleViewData = new ObjectPoolWithReset<Dictionary<uint, RoleViewProperty>>(4, null, null);
+            poolRoleViewData = new ObjectPoolWithReset<Dictionary<uint, RoleViewProperty>>(4, d => d.Clear(), null);
             poolEffectObjData = new ObjectPoolWithReset<EffectObjData>(4, null, null);
         }
 
@@ -397,13 +396,8 @@ namespace GameView
                             {
                                 realFrameIndex = curFrame;
                             }
-                            // pos is a copy passed by value, yet once a floor effect zeroes y,
-                            // every later effect in this loop also gets y = 0.
-                            if (ls[i].isFloor)
-                            {
-                                pos.y = 0;
-                            }
-                            OnAddGameEffect(ls[i].name, uniqueID, realFrameIndex, isFlipX, pos, ls[i].x, ls[i].y, layerIndex, strAniName, ls[i].isRoleEff, ls[i].effectState, 0, ls[i].isBlock);
+                            // A floor effect is placed at y = 0.
+                            OnAddGameEffect(ls[i].name, uniqueID, realFrameIndex, isFlipX, ls[i].isFloor ? new GamePos(pos.x, 0, pos.z) : pos, ls[i].x, ls[i].y, layerIndex, strAniName, ls[i].isRoleEff, ls[i].effectState, 0, ls[i].isBlock);
                         }
                     }
                 }
@@ -421,7 +415,7 @@ namespace GameView
             effData.Init(sName, uniqueID, curRoleIndex, isFlipx, pos, efX, efY, layerIndex, sActName, isRoleEff, effectState, rotation, isBlock);
             lsEffdata.Add(effData);
             List<string> lsSound = null;
-            if (Singleton<RoleJsonDataCache>.instance.dicHitSound.TryGetValue(effData.sName, out lsSound))
+            if (Singleton<RoleJsonDataCache>.instance.dicHitSound.TryGetValue(effData.sName, out lsSound) && lsSound.Count > 0)
             {
                 if (lsSound.Count == 1)
                 {
@@ -435,7 +429,7 @@ namespace GameView
                     {
                         // Rerolls until the index differs from the last one, so the same hit sound
                         // never plays twice in a row for a name; this needs at least two sounds,
-                        // which the Count == 1 branch above ensures.
+                        // which the checks above ensure.
                         do
                         {
                             playSoundIdx = UnityEngine.Random.Range(0, lsSound.Count);
@@ -545,8 +539,6 @@ namespace GameView
             {
                 GameObjData objData = lsGameObj[i];
                 RoleViewProperty roleViewProperty;
-                // A recycled dictionary may already hold this ID, and its property object is
-                // reused with every field set again below.
                 if (!dicRoleView.TryGetValue(objData.gameObjPropery.uniqueID, out roleViewProperty))
                 {
                     roleViewProperty = new RoleViewProperty();
@@ -563,10 +555,9 @@ namespace GameView
                 roleViewProperty.pos = objData.gameObjPropery.pos;
                 if (objData.gameObjPropery.sActName == "utk" || objData.gameObjPropery.sNextActName == "utk")
                 {
-                    // rotationY was reset to 0 just above, so the -1 check never holds here and
-                    // utkRotationY is always used; the Z angle is stored in hundredths, so 4500
-                    // becomes 45 degrees.
-                    roleViewProperty.vecRotation = new Vector3(0, (objData.gameObjPropery.isFlipX ? 1 : -1) * ((roleViewProperty.rotationY == -1 ? 0 : objData.gameObjFrameData.utkRotationY) + 180), (objData.gameObjPropery.isFlipX ? 1 : -1) * 0.01f * objData.gameObjFrameData.utkRotationZ);
+                    // An unset utkRotationY (-1) counts as 0; the Z angle is stored in hundredths,
+                    // so 4500 becomes 45 degrees.
+                    roleViewProperty.vecRotation = new Vector3(0, (objData.gameObjPropery.isFlipX ? 1 : -1) * ((objData.gameObjFrameData.utkRotationY == -1 ? 0 : objData.gameObjFrameData.utkRotationY) + 180), (objData.gameObjPropery.isFlipX ? 1 : -1) * 0.01f * objData.gameObjFrameData.utkRotationZ);
                     roleViewProperty.sActName = "utk";
                     roleViewProperty.actIndex = objData.gameObjFrameData.utkIndex;
                     roleViewProperty.rotationZ = objData.gameObjFrameData.utkRotationZ;
@@ -578,8 +569,8 @@ namespace GameView
 
                         // Rotates the bottom point around utkPos by Z, then around Y, so the body
                         // pivots on its grab point instead of its origin.
-                        Vector3 pos = Quaternion.Euler(new Vector3(0, 0, (objData.gameObjPropery.isFlipX ? -1 : 1) * objData.gameObjFrameData.utkRotationZ / 100)) * (new Vector3(objData.gameObjPropery.utkBottomPos.x, objData.gameObjPropery.utkBottomPos.y, objData.gameObjPropery.utkBottomPos.z) - new Vector3(objData.gameObjPropery.utkPos.x, objData.gameObjPropery.utkPos.y, objData.gameObjPropery.utkPos.z)) + new Vector3(objData.gameObjPropery.utkPos.x, objData.gameObjPropery.utkPos.y, objData.gameObjPropery.utkPos.z);
-                        pos = Quaternion.Euler(new Vector3(0, roleViewProperty.rotationY == -1 ? 0 : objData.gameObjFrameData.utkRotationY, 0)) * (pos - new Vector3(objData.gameObjPropery.utkPos.x, objData.gameObjPropery.utkPos.y, objData.gameObjPropery.utkPos.z)) + new Vector3(objData.gameObjPropery.utkPos.x, objData.gameObjPropery.utkPos.y, objData.gameObjPropery.utkPos.z);
+                        Vector3 pos = Quaternion.Euler(new Vector3(0, 0, (objData.gameObjPropery.isFlipX ? -1 : 1) * objData.gameObjFrameData.utkRotationZ * 0.01f)) * (new Vector3(objData.gameObjPropery.utkBottomPos.x, objData.gameObjPropery.utkBottomPos.y, objData.gameObjPropery.utkBottomPos.z) - new Vector3(objData.gameObjPropery.utkPos.x, objData.gameObjPropery.utkPos.y, objData.gameObjPropery.utkPos.z)) + new Vector3(objData.gameObjPropery.utkPos.x, objData.gameObjPropery.utkPos.y, objData.gameObjPropery.utkPos.z);
+                        pos = Quaternion.Euler(new Vector3(0, objData.gameObjFrameData.utkRotationY == -1 ? 0 : objData.gameObjFrameData.utkRotationY, 0)) * (pos - new Vector3(objData.gameObjPropery.utkPos.x, objData.gameObjPropery.utkPos.y, objData.gameObjPropery.utkPos.z)) + new Vector3(objData.gameObjPropery.utkPos.x, objData.gameObjPropery.utkPos.y, objData.gameObjPropery.utkPos.z);
 
                         roleViewProperty.pos = new GamePos((int)pos.x, (int)pos.y, (int)pos.z);
                     }

@@ -132,7 +132,7 @@ CSharpCallLua.inputControllers = { CS.Game.RoleAI.StandAI(2), CS.Game.KeyBoardIn
                 Assert.Null(env.Global.GetInPath<object>("CSharpCallLua.netWaits.7"));
                 Assert.Same(env.Global.GetInPath<GameData>("CSharpCallLua.gameData"), lua.GameGetGameData());
                 List<GameInput> inputs = lua.GameGetInputController();
-                Assert.Equal(new[] { 0, 2 }, inputs.Select(i => i.type));
+                Assert.Equal(new[] { 2, 0 }, inputs.Select(i => i.type));
                 PlayerPrefs.SetInt("GameFps", 30);
                 PlayerPrefs.SetString("LANGUAGE_SELECT", "English");
                 Assert.Equal((30, 1, true), (lua.GameFps(), lua.Resolution(), lua.IsEnglish()));

@@ -52,8 +52,8 @@ namespace AssetBundles
         // RectTransform under ui/) kept under an inactive holder, so only its clones take part in the scene.
         public UnityEngine.Object LoadAsset(string assetPath, Type assetType)
         {
-            UnityEngine.Object target = GetAssetCache(assetPath);
-            if (target != null)
+            UnityEngine.Object target;
+            if (assetsCaching.TryGetValue(assetPath, out target))
             {
                 return target;
             }
