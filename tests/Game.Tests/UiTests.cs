@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using InControl;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -266,6 +267,38 @@ namespace Game.Tests
             MethodInfo get = typeof(KRelation).GetMethod("GetPosition", BindingFlags.NonPublic | BindingFlags.Instance);
             Assert.Equal(new Vector2(-40, 0), get.Invoke(relation, new object[] { KRelation.RelationPosition.Left, rt }));
             Assert.Equal(new Vector2(60, 0), get.Invoke(relation, new object[] { KRelation.RelationPosition.Right, rt }));
+        }
+
+        [Fact]
+        public void DeviceDetectorReportsLastUsedDevice()
+        {
+            new GameObject("InControl").AddComponent<InControlManager>();
+            var pad = new InputDevice { DeviceStyle = InputDeviceStyle.PlayStation4 };
+            InputManager.AttachDevice(pad);
+            InputDeviceDetector detector = InputDeviceDetectorManager.Instance.Get("UI");
+            detector.AddBinding(Enum.GetValues(typeof(InputControlType)));
+            detector.AddBinding(new List<Key> { Key.W, Key.UpArrow });
+            var seen = new List<InputDeviceDetector.InputDeviceType>();
+            detector.OnDeviceChanged += seen.Add;
+            EngineLoop.Frame();
+            Assert.Same(pad, detector.JoystickDevice);
+            Assert.Equal(1, detector.JoystickCount);
+
+            pad.GetControl(InputControlType.Action1).SetPressed(true);
+            EngineLoop.Frame();
+            Assert.Equal(InputDeviceDetector.InputDeviceType.Joystick, detector.CurrentInputDeviceClass);
+            pad.GetControl(InputControlType.Action1).SetPressed(false);
+            Input.SetKey(KeyCode.W, true);
+            EngineLoop.Frame();
+            Input.touchCount = 1;
+            EngineLoop.Frame();
+            Assert.Equal(new[] { InputDeviceDetector.InputDeviceType.MouseKeyboard, InputDeviceDetector.InputDeviceType.Ps4Joystick,
+                InputDeviceDetector.InputDeviceType.MouseKeyboard, InputDeviceDetector.InputDeviceType.Touch }, seen);
+
+            InputManager.DetachDevice(pad);
+            EngineLoop.Frame();
+            Assert.Null(detector.JoystickDevice);
+            Assert.Equal(0, detector.JoystickCount);
         }
     }
 }
