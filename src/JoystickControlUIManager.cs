@@ -9,7 +9,7 @@ using UnityEngine.EventSystems;
 [RequireComponent(typeof(JoystickInputModule))]
 public class JoystickControlUIManager : MonoSingleton<JoystickControlUIManager>
 {
-    [Sirenix.OdinInspector.ShowInInspector, ReadOnly]
+    [Sirenix.OdinInspector.ShowInInspector, Sirenix.OdinInspector.ReadOnly]
     private JoystickControlUI current;
 
     private List<JoystickControlUI> windowOpenStack = new List<JoystickControlUI>();
@@ -104,7 +104,7 @@ public class JoystickControlUIManager : MonoSingleton<JoystickControlUIManager>
             item.currentSelectGameObject = null;
             foreach (var ui in item.insideControllUI)
             {
-                item.currentSelectGameObject = null;
+                ui.Value.currentSelectGameObject = null;
             }
             
         }
@@ -175,7 +175,7 @@ public class JoystickControlUIManager : MonoSingleton<JoystickControlUIManager>
 
             InputDeviceDetectorManager.Instance.Get("UI").OnDeviceChanged += (type) =>
             {
-                if (type == InputDeviceDetector.InputDeviceType.Controller)
+                if (type >= InputDeviceDetector.InputDeviceType.Joystick && type <= InputDeviceDetector.InputDeviceType.Ps4Joystick)
                 {
                     IsActiveJoystickControl = true;
 
@@ -185,7 +185,7 @@ public class JoystickControlUIManager : MonoSingleton<JoystickControlUIManager>
                     Current?.EnableSelectUI(false);
 
                 }
-                else if (type == InputDeviceDetector.InputDeviceType.KeyBoardAndMouse || type == InputDeviceDetector.InputDeviceType.Keyboard)
+                else if (type == InputDeviceDetector.InputDeviceType.MouseKeyboard)
                 {
 
                     IsActiveJoystickControl = true;
@@ -237,12 +237,12 @@ public class JoystickControlUIManager : MonoSingleton<JoystickControlUIManager>
     private void OnDeviceChanged(InputDeviceDetector.InputDeviceType inputDevice)
     {
         // Only one input module stays enabled at a time, so only one drives the EventSystem.
-        if (inControlInputModule != null && inControlInputModule.enabled == false && inputDevice != InputDeviceDetector.InputDeviceType.Controller)
+        if (inControlInputModule != null && inControlInputModule.enabled == false && inputDevice >= InputDeviceDetector.InputDeviceType.Joystick && inputDevice <= InputDeviceDetector.InputDeviceType.Ps4Joystick)
         {
             inControlInputModule.enabled = true;
             standaloneInputModule.enabled = false;
         }
-        else if (standaloneInputModule.enabled == false && inputDevice == InputDeviceDetector.InputDeviceType.Controller)
+        else if (standaloneInputModule.enabled == false && (inputDevice < InputDeviceDetector.InputDeviceType.Joystick || inputDevice > InputDeviceDetector.InputDeviceType.Ps4Joystick))
         {
             if (inControlInputModule != null)
                 inControlInputModule.enabled = false;

@@ -73,11 +73,13 @@ namespace UnityEngine
                 if (mb != null && mb.m_Awoken && mb.gameObject.activeInHierarchy) mb.SendMessageLocal(message, args);
         }
 
-        // Destroys every object and clears coroutines, pending destroys, input, time and the quit flag.
+        // Destroys every object (also those that scripts make while being destroyed, such as a
+        // singleton looked up in OnDisable) and clears coroutines, pending destroys, input, time and the quit flag.
         public static void Reset()
         {
-            foreach (Transform root in roots.ToArray())
-                Object.DestroyImmediate(root.gameObject);
+            for (int pass = 0; pass < 10 && roots.Count > 0; pass++)
+                foreach (Transform root in roots.ToArray())
+                    Object.DestroyImmediate(root.gameObject);
             roots.Clear();
             behaviours.Clear();
             coroutines.Clear();
