@@ -51,23 +51,23 @@ public class Crawler : MonoSingleton<Crawler>
             result["title"] = (string)jd["title"];
             result["content"] = (string)jd["desc"];
             var imageUrl = (string)jd["pic"];
-            var aid = (int)jd["aid"];
+            var aid = (long)jd["aid"];
             var html = @"<html><body><iframe src=""http://player.bilibili.com/player.html?";
             html = html + "aid=" + aid;
-            result["aid"] = ((int)jd["aid"]).ToString();
+            result["aid"] = ((long)jd["aid"]).ToString();
             // Multi-part videos take cid and page from the first part. Otherwise cid comes from
             // videoInfo itself and no "page" key is set.
             if (part != null && part.IsArray && part.Count > 0)
             {
-                result["cid"] = ((int)part[0]["cid"]).ToString();
+                result["cid"] = ((long)part[0]["cid"]).ToString();
                 result["page"] = ((int)part[0]["page"]).ToString();
-                html = html + "&cid=" + (int)part[0]["cid"];
+                html = html + "&cid=" + (long)part[0]["cid"];
                 html = html + "&page=" + (int)part[0]["page"];
             }
             else
             {
-                result["cid"] = ((int)jd["cid"]).ToString();
-                html = html + "&cid=" + (int)jd["cid"];
+                result["cid"] = ((long)jd["cid"]).ToString();
+                html = html + "&cid=" + (long)jd["cid"];
             }
             html = html + @""" scrolling=""no"" border=""0"" frameborder=""no"" framespacing=""0"" allowfullscreen=""true""> </iframe></body></html>";
             result["html"] = html;
@@ -80,9 +80,8 @@ public class Crawler : MonoSingleton<Crawler>
 
     IEnumerator SaveImage(string imageUrl, Dictionary<string, string> dic, Action<Dictionary<string, string>> callback)
     {
-        // The cache file is named by the URL's string hash code, and an existing file skips the
-        // download.
-        var path = string.Format("KTPlay/Cover/{0}.png", imageUrl.GetHashCode());
+        // The cache file is named by the MD5 of the URL, and an existing file skips the download.
+        var path = string.Format("KTPlay/Cover/{0}.png", Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(imageUrl))));
         if (!AssetBundles.AssetBundleUtility.CheckPersistentFileExsits(path))
         {
             var web = AssetBundles.AssetBundleManager.Instance.RequestAssetFileAsyncByFullPath(imageUrl);

@@ -336,7 +336,9 @@ public class PingData
     }
 
 
-    public string strURL = "http://stats.example:4000/netStat";
+    // Report address of new PingData objects: a setting, so runs and tests can point it at 127.0.0.1.
+    public static string defaultURL = "http://stats.example:4000/netStat";
+    public string strURL = defaultURL;
 
     public bool isPinging = false;
     public int nTimes = 0;

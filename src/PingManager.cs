@@ -132,11 +132,12 @@ public class PingManager : MonoSingleton<PingManager>
                 yield return pData.Ping();
             }
            
+            pData.initSendData(false);
+            PingResultItemData item = new PingResultItemData();
+            item.initWith(pData);
             // Sends and resets only once the cached object has reached 60 pings in total;
             // otherwise the figures accumulate.
             pData.initSendData(true);
-            PingResultItemData item = new PingResultItemData();
-            item.initWith(pData);
             pingResultList.Add(item);
         }
 

@@ -15,9 +15,14 @@ public class PingTest : MonoBehaviour
     /// <summary>
     /// Each server gets its own PingData so the three loops keep separate statistics.
     /// </summary>
-    PingData aliData = new PingData("203.0.113.1", SERVER_TYPE.SERVER_TYPE_ALI);
-    PingData txData = new PingData("203.0.113.2", SERVER_TYPE.SERVER_TYPE_TENCENT);
-    PingData bdData = new PingData("203.0.113.3", SERVER_TYPE.SERVER_TYPE_BAIDU);
+    PingData aliData = new PingData(aliIP, SERVER_TYPE.SERVER_TYPE_ALI);
+    PingData txData = new PingData(txIP, SERVER_TYPE.SERVER_TYPE_TENCENT);
+    PingData bdData = new PingData(bdIP, SERVER_TYPE.SERVER_TYPE_BAIDU);
+
+    // Targets of the three loops: a setting, so runs and tests can point them at 127.0.0.1.
+    public static string aliIP = "203.0.113.1";
+    public static string txIP = "203.0.113.2";
+    public static string bdIP = "203.0.113.3";
 
     // Use this for initialization
     void Start()
