@@ -7,7 +7,6 @@ namespace XLua
     /// </summary>
     public static class WrapPusher
     {
-#if XLUA_GAME_WRAPS
         public static void PushGameAtkDistance(this ObjectTranslator translator, IntPtr L, Game.AtkDistance val) { translator.PushAny(L, val); }
         public static void PushGameAtkRangeState(this ObjectTranslator translator, IntPtr L, Game.AtkRangeState val) { translator.PushAny(L, val); }
         public static void PushGameBodyState(this ObjectTranslator translator, IntPtr L, Game.BodyState val) { translator.PushAny(L, val); }
@@ -24,7 +23,6 @@ namespace XLua
         public static void PushGameTrueFalseState(this ObjectTranslator translator, IntPtr L, Game.TrueFalseState val) { translator.PushAny(L, val); }
         public static void PushGameUTKPosState(this ObjectTranslator translator, IntPtr L, Game.UTKPosState val) { translator.PushAny(L, val); }
         public static void PushUnityEngineVector2(this ObjectTranslator translator, IntPtr L, UnityEngine.Vector2 val) { translator.PushAny(L, val); }
-#endif
         public static void PushKDragDirectionType(this ObjectTranslator translator, IntPtr L, KDragDirectionType val) { translator.PushAny(L, val); }
         public static void PushLeanTweenType(this ObjectTranslator translator, IntPtr L, LeanTweenType val) { translator.PushAny(L, val); }
         public static void PushPomeloDotNetClientMessageType(this ObjectTranslator translator, IntPtr L, Pomelo.DotNetClient.MessageType val) { translator.PushAny(L, val); }
