@@ -181,6 +181,29 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void NetUpdatePumpsRegisteredTcpClientsAndDisconnectsThemOnDestroy()
+        {
+            PomeloClientTcp a = new PomeloClientTcp(), b = new PomeloClientTcp();
+            List<NetWorkState> statesA = Track(a), statesB = Track(b);
+            try
+            {
+                NetUpdate.Instance.listTcpClient.Add(a);
+                NetUpdate.Instance.listTcpClient.Add(b);
+                a.initClient("127.0.0.1", server.TcpPort);
+                b.initClient("127.0.0.1", server.TcpPort);
+                Assert.True(UnityEngine.EngineLoop.RunUntil(() => Has(statesA, NetWorkState.CONNECTED) && Has(statesB, NetWorkState.CONNECTED), 5));
+                NetUpdate.Instance.DestroySelf();
+                UnityEngine.EngineLoop.Frame();
+                Assert.Equal(NetWorkState.DISCONNECTED_BYSELF, statesA[statesA.Count - 1]);
+                Assert.Equal(NetWorkState.DISCONNECTED_BYSELF, statesB[statesB.Count - 1]);
+            }
+            finally
+            {
+                UnityEngine.EngineLoop.Reset();
+            }
+        }
+
+        [Fact]
         public void ProtobufEncodesRouteWithProtosAndDecodesItBack()
         {
             JsonObject protos = (JsonObject)SimpleJson.SimpleJson.DeserializeObject(
