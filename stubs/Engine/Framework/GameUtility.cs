@@ -33,6 +33,21 @@ public static class GameUtility
         }
     }
 
+    public static bool SafeWriteAllBytes(string outFile, byte[] outBytes)
+    {
+        try
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(outFile));
+            File.WriteAllBytes(outFile, outBytes);
+            return true;
+        }
+        catch (Exception e)
+        {
+            Debug.LogError("SafeWriteAllBytes failed! path = " + outFile + " with err = " + e.Message);
+            return false;
+        }
+    }
+
     public static bool SafeDeleteDir(string folderPath)
     {
         try

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
+using UnityEngine.Networking;
 
 namespace AssetBundles
 {
@@ -79,6 +80,12 @@ namespace AssetBundles
             return new ResourceWebRequester(file);
         }
 
+        // A GET of a whole URL; yielding the requester waits until the answer is in.
+        public ResourceWebRequester RequestAssetFileAsyncByFullPath(string url)
+        {
+            return new ResourceWebRequester(UnityWebRequest.Get(url));
+        }
+
         public IEnumerator Cleanup()
         {
             assetsCaching.Clear();
@@ -119,7 +126,33 @@ namespace AssetBundles
             }
         }
 
-        public override bool keepWaiting { get { return false; } }
+        UnityWebRequest request;
+
+        public ResourceWebRequester(UnityWebRequest request)
+        {
+            this.request = request;
+            request.SendWebRequest();
+        }
+
+        public override bool keepWaiting { get { return request != null && !Finish(); } }
         public void Dispose() { bytes = null; }
+
+        bool Finish()
+        {
+            if (!request.isDone)
+            {
+                return false;
+            }
+            if (request.isNetworkError || request.isHttpError)
+            {
+                error = request.error;
+            }
+            else
+            {
+                bytes = request.downloadHandler.m_Data;
+            }
+            request = null;
+            return true;
+        }
     }
 }

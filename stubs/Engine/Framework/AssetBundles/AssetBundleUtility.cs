@@ -10,5 +10,10 @@ namespace AssetBundles
         {
             return string.IsNullOrEmpty(assetPath) ? Application.persistentDataPath : Path.Combine(Application.persistentDataPath, assetPath);
         }
+
+        public static bool CheckPersistentFileExsits(string filePath)
+        {
+            return File.Exists(GetPersistentDataPath(filePath));
+        }
     }
 }
