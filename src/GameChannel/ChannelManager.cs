@@ -18,9 +18,19 @@ namespace GameChannel
         {
             this.packageName = packageName;
             isSDKInit = false;
-            // The desktop build ("Steam", the editor package) uses the default channel; the store
-            // channels of BaseChannel.cs and GoogleChannel.cs are not built here.
-            channel = new BaseChannel();
+            switch (packageName)
+            {
+                case "AppStore":
+                    channel = new AppStoreChannel();
+                    break;
+                case "AppStoreOverSea":
+                    channel = new AppStoreOverSeaChannel();
+                    break;
+                default:
+                    // The desktop build ("Steam", the editor package) has no platform kit.
+                    channel = new BaseChannel();
+                    break;
+            }
             channel.Init();
         }
 
@@ -35,7 +45,8 @@ namespace GameChannel
     }
 
     /// <summary>
-    /// The default channel: no platform kit to start, so Init reports completion at once.
+    /// The default channel: no platform kit to start, so Init reports completion at once; no
+    /// store, sign-in or ads.
     /// </summary>
     public class BaseChannel
     {
@@ -43,5 +54,46 @@ namespace GameChannel
         {
             Game.Util.Singleton<GameChannel.ChannelManager>.instance.InitSDKComplete("");
         }
+
+        public virtual void InitPurchaseList() { }
+        public virtual void Login() { }
+        public virtual void LoginWithType(int nType) { }
+        public virtual void Logout() { }
+        public virtual void ShowUserCenter(int serverId, string roleId) { }
+        public virtual void Pay(string strId, string strData) { }
+        public virtual void SubmitUserConfig(params object[] paramList) { }
+        public virtual void DownloadGame(params object[] paramList) { }
+        public virtual bool IsInternalChannel() { return false; }
+        public virtual bool IsGooglePlay() { return false; }
+
+        public virtual string GetPackageName()
+        {
+            return Game.Util.Singleton<GameChannel.ChannelManager>.instance.packageName;
+        }
+
+        public virtual string GetBundleID()
+        {
+            return Game.Util.Singleton<GameChannel.ChannelManager>.instance.packageName;
+        }
+
+        public virtual int GetPayType()
+        {
+            return (int)PayType.none;
+        }
+
+        /// <summary>
+        /// No store here to ask, so no price is known.
+        /// </summary>
+        public virtual string GetPrice(string strID)
+        {
+            return "";
+        }
+
+        public virtual string GetPropertiesValue(string strParam)
+        {
+            return "";
+        }
+
+        public virtual void ShowAd(string strType, string strParam, System.Action<string> cb = null) { }
     }
 }
