@@ -74,20 +74,20 @@ public class LocalizationUtils : LocalizationUtilsBase
         }
         if (text != null)
         {
-            if (text != null && text.name != null && oriFontName == "0")
+            if (text != null && text.font != null && oriFontName == "0")
             {
                 oriFontName = text.font.name;
             }
         }
         //记载配置是app端中文就使用字体资源不是app端中文就使用新字体资源
-        if (SystemLanguage.ChineseSimplified.ToString() != LocalizationManager.instance.strLocalizationName && LocalizationManager.instance.defaultFont != null &&
+        if (SystemLanguage.Chinese.ToString() != LocalizationManager.instance.strLocalizationName && LocalizationManager.instance.defaultFont != null &&
             text != null && oriFontName == "yrd")
         {
             text.font = LocalizationManager.instance.defaultFont;
         }
         if (isNotCNUseDefaultFont)
         {
-            if (SystemLanguage.ChineseSimplified.ToString() != LocalizationManager.instance.strLocalizationName)
+            if (SystemLanguage.Chinese.ToString() != LocalizationManager.instance.strLocalizationName)
             {
                 text.font = LocalizationManager.instance.systemFont;
             }
@@ -127,7 +127,7 @@ public class LocalizationUtils : LocalizationUtilsBase
             }
             if (isNotCNUseDefaultFont)
             {
-                if (SystemLanguage.ChineseSimplified.ToString() != LocalizationManager.instance.strLocalizationName)
+                if (SystemLanguage.Chinese.ToString() != LocalizationManager.instance.strLocalizationName)
                 {
                     text.font = LocalizationManager.instance.systemFont;
                 }

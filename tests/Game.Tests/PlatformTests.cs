@@ -7,6 +7,7 @@ using Aliyun.OSS;
 using GameChannel;
 using Purchasing;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
@@ -16,6 +17,7 @@ namespace Game.Tests
         readonly string oldPersistent = Application.persistentDataPath;
         readonly string oldOss = OssClient.storePath;
         readonly RuntimePlatform oldPlatform = Application.platform;
+        readonly SystemLanguage oldLanguage = Application.systemLanguage;
         readonly string dir = Path.Combine(Path.GetTempPath(), "plat-" + Guid.NewGuid().ToString("N"));
 
         public PlatformTests()
@@ -31,7 +33,9 @@ namespace Game.Tests
         {
             EngineLoop.Reset();
             Util.Singleton<ChannelManager>.Depose();
+            Util.Singleton<LocalizationManager>.Depose();
             Application.platform = oldPlatform;
+            Application.systemLanguage = oldLanguage;
             Application.persistentDataPath = oldPersistent;
             OssClient.storePath = oldOss;
             Directory.Delete(dir, true);
@@ -48,6 +52,44 @@ namespace Game.Tests
             STCSharpCallLua.instance.Log = s => log.Add("Log," + s);
             STCSharpCallLua.instance.Toast = s => log.Add("Toast," + s);
             return log;
+        }
+
+        [Fact]
+        public void LanguageFromChoiceOrSystemDrivesTextsFontsAndOptions()
+        {
+            Application.systemLanguage = SystemLanguage.ChineseSimplified;
+            LocalizationManager lm = LocalizationManager.instance;
+            Assert.Equal("Chinese", lm.strLocalizationName);
+            Assert.Equal(new[] { "Chinese", "English", "ChineseTraditional", "Japanese" }, lm.GetSupportLanguages());
+            Assert.Equal(("失败", "Defeat", "no_key"), (lm.GetString("fight_lose"), lm.GetString("fight_lose", "Japanese"), lm.GetString("no_key")));
+
+            var label = new GameObject("label");
+            Text text = label.AddComponent<Text>();
+            text.font = new Font("yrd");
+            text.fontSize = 24;
+            Sprite title = new Sprite { name = "title" };
+            label.AddComponent<Image>().sprite = title;
+            LocalizationUtils lu = label.AddComponent<LocalizationUtils>();
+            lu.isNotCNUseDefaultFont = true;
+            lu.strImageKey = "title";
+            lu.StrTextKey = "common_ok";
+            var drop = new GameObject("drop");
+            Dropdown dropdown = drop.AddComponent<Dropdown>();
+            drop.AddComponent<LocalizationUtilsDropDown>().AddOption(new List<string> { "common_ok", "common_cancel" });
+            Assert.Equal(("确定", "确定取消"), (text.text, dropdown.options[0].text));
+
+            lm.systemFont = new Font("Arial");
+            lm.SelectLanguage("Japanese");
+            Assert.Equal(("決定", "Arial", 20, "決定キャンセル"), (text.text, text.font.name, text.fontSize, dropdown.options.Single().text));
+            Assert.Equal("title", label.GetComponent<Image>().sprite.name);
+            Assert.NotSame(title, label.GetComponent<Image>().sprite);
+            Assert.Equal("ui/images/language/Chinese/title.png", lm.GetImagePath("title.png"));
+            lm.SelectLanguage("Chinese");
+            Assert.Equal(("确定", "yrd", 24), (text.text, text.font.name, text.fontSize));
+
+            PlayerPrefs.SetString("LANGUAGE_SELECT", "English");
+            Util.Singleton<LocalizationManager>.Depose();
+            Assert.Equal("English", LocalizationManager.instance.strLocalizationName);
         }
 
         [Fact]

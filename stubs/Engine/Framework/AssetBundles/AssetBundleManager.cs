@@ -22,7 +22,8 @@ namespace AssetBundles
         }
 
         // Text assets are read from the data folder; anything else is art: a blank GameObject (with a
-        // RectTransform under ui/) kept under an inactive holder, so only its clones take part in the scene.
+        // RectTransform under ui/) kept under an inactive holder, so only its clones take part in the scene,
+        // or a blank font or sprite named after the file.
         public UnityEngine.Object LoadAsset(string assetPath, Type assetType)
         {
             UnityEngine.Object target = GetAssetCache(assetPath);
@@ -55,12 +56,23 @@ namespace AssetBundles
                 go.transform.SetParent(placeholders.transform, false);
                 target = go;
             }
+            else if (assetType == typeof(Font) || assetType == typeof(Sprite))
+            {
+                target = (UnityEngine.Object)Activator.CreateInstance(assetType);
+                target.name = Path.GetFileNameWithoutExtension(assetPath);
+            }
             else
             {
                 return null;
             }
             assetsCaching[assetPath] = target;
             return target;
+        }
+
+        // Only the data folder's files exist; art is not shipped.
+        public bool isFileExists(string assetPath)
+        {
+            return File.Exists(Path.Combine(Application.streamingAssetsPath, assetPath));
         }
 
         public BaseAssetAsyncLoader LoadAssetAsync(string assetPath, Type assetType)
