@@ -50,7 +50,8 @@ namespace AssetBundles
         static bool IsArt(string assetPath) { return Array.IndexOf(artExtensions, Path.GetExtension(assetPath).ToLowerInvariant()) >= 0; }
 
         // Text assets are read from the data folder; anything else is art: a blank GameObject (with a
-        // RectTransform under ui/) kept under an inactive holder, so only its clones take part in the scene.
+        // RectTransform under ui/) kept under an inactive holder, so only its clones take part in the scene,
+        // or a blank font or sprite named after the file.
         public UnityEngine.Object LoadAsset(string assetPath, Type assetType)
         {
             UnityEngine.Object target = GetAssetCache(assetPath);
@@ -87,6 +88,11 @@ namespace AssetBundles
                 }
                 go.transform.SetParent(placeholders.transform, false);
                 target = go;
+            }
+            else if (assetType == typeof(Font) || assetType == typeof(Sprite))
+            {
+                target = (UnityEngine.Object)Activator.CreateInstance(assetType);
+                target.name = Path.GetFileNameWithoutExtension(assetPath);
             }
             else if (ext == ".controller")
             {
