@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
 using UnityEngine;
+using UnityEngine.Networking;
 
 namespace AssetBundles
 {
@@ -49,7 +50,8 @@ namespace AssetBundles
         static bool IsArt(string assetPath) { return Array.IndexOf(artExtensions, Path.GetExtension(assetPath).ToLowerInvariant()) >= 0; }
 
         // Text assets are read from the data folder; anything else is art: a blank GameObject (with a
-        // RectTransform under ui/) kept under an inactive holder, so only its clones take part in the scene.
+        // RectTransform under ui/) kept under an inactive holder, so only its clones take part in the scene,
+        // or a blank font or sprite named after the file.
         public UnityEngine.Object LoadAsset(string assetPath, Type assetType)
         {
             UnityEngine.Object target;
@@ -86,6 +88,11 @@ namespace AssetBundles
                 }
                 go.transform.SetParent(placeholders.transform, false);
                 target = go;
+            }
+            else if (assetType == typeof(Font) || assetType == typeof(Sprite))
+            {
+                target = (UnityEngine.Object)Activator.CreateInstance(assetType);
+                target.name = Path.GetFileNameWithoutExtension(assetPath);
             }
             else if (ext == ".controller")
             {
@@ -148,6 +155,12 @@ namespace AssetBundles
             return new ResourceWebRequester(file);
         }
 
+        // A GET of a whole URL; yielding the requester waits until the answer is in.
+        public ResourceWebRequester RequestAssetFileAsyncByFullPath(string url)
+        {
+            return new ResourceWebRequester(UnityWebRequest.Get(url));
+        }
+
         public IEnumerator Cleanup()
         {
             assetsCaching.Clear();
@@ -189,7 +202,33 @@ namespace AssetBundles
             }
         }
 
-        public override bool keepWaiting { get { return false; } }
+        UnityWebRequest request;
+
+        public ResourceWebRequester(UnityWebRequest request)
+        {
+            this.request = request;
+            request.SendWebRequest();
+        }
+
+        public override bool keepWaiting { get { return request != null && !Finish(); } }
         public void Dispose() { bytes = null; }
+
+        bool Finish()
+        {
+            if (!request.isDone)
+            {
+                return false;
+            }
+            if (request.isNetworkError || request.isHttpError)
+            {
+                error = request.error;
+            }
+            else
+            {
+                bytes = request.downloadHandler.m_Data;
+            }
+            request = null;
+            return true;
+        }
     }
 }
