@@ -81,7 +81,7 @@ public class PlatformHelper {
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            AndUnityUtil.UnityUtil.CallStatic("ShowAlbum", "com.noname.xiyou");
+            AndUnityUtil.UnityUtil.CallStatic("ShowCamera", "com.noname.xiyou");
         }
         else if (Application.platform == RuntimePlatform.OSXEditor)
         {
@@ -93,7 +93,7 @@ public class PlatformHelper {
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            AndUnityUtil.UnityUtil.CallStatic("ShowCamera", "com.noname.xiyou");
+            AndUnityUtil.UnityUtil.CallStatic("ShowAlbum", "com.noname.xiyou");
         }
         else if (Application.platform == RuntimePlatform.OSXEditor)
         {

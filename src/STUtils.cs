@@ -195,7 +195,7 @@ public class STUtils
 
     public string GetSecondString(int second)
     {
-        return (((string.Format("{0:D2}", second / 3600) + string.Format("{0:D2}", (second % 3600) / 60)) + ":") + string.Format("{0:D2}", second % 60));
+        return (((string.Format("{0:D2}", second / 3600) + ":" + string.Format("{0:D2}", (second % 3600) / 60)) + ":") + string.Format("{0:D2}", second % 60));
     }
 
     public static DateTime ConvertIntDateTime(double d)
@@ -260,7 +260,7 @@ public class STUtils
         int count = tran.childCount;
         for (int i = 0; i < count; ++i)
         {
-            UnityEngine.Object.Destroy(tran.GetChild(0).gameObject);
+            UnityEngine.Object.Destroy(tran.GetChild(i).gameObject);
         }
     }
 

@@ -26,6 +26,10 @@ namespace GameChannel
                 case "AppStoreOverSea":
                     channel = new AppStoreOverSeaChannel();
                     break;
+                case "Google":
+                case "GoogleOverSea":
+                    channel = new GoogleChannel();
+                    break;
                 default:
                     // The desktop build ("Steam", the editor package) has no platform kit.
                     channel = new BaseChannel();

@@ -41,6 +41,12 @@ namespace Game.Tests
             Directory.Delete(dir, true);
         }
 
+        // The Java calls recorded so far, as "Class.method(arg,...)".
+        static string[] JavaCalls()
+        {
+            return AndroidJavaObject.calls.Select(c => c.className.Split('.').Last() + "." + c.method + "(" + string.Join(",", c.args) + ")").ToArray();
+        }
+
         // Starts Lua and records the events it hears with ids, the Log and the Toast lines as "id,value".
         static List<string> ListenInLua(params string[] ids)
         {
@@ -110,6 +116,15 @@ namespace Game.Tests
 
             cm.Init("AppStore");
             Assert.Equal(("AppStoreChannel", "com.ixrezo.ios.dmf", "0"), (cm.channel.GetType().Name, cm.channel.GetBundleID(), cm.channel.GetPropertiesValue("x")));
+            cm.Init("GoogleOverSea");
+            Application.platform = RuntimePlatform.Android;
+            string ad = null;
+            cm.channel.Login();
+            cm.channel.LoginWithType(2);
+            cm.channel.GetPropertiesValue("region");
+            cm.channel.ShowAd("video", "p1", r => ad = r);
+            Assert.Equal(("GoogleChannel", true, (int)PayType.Googlepay, "", "1"), (cm.channel.GetType().Name, cm.channel.IsGooglePlay(), cm.channel.GetPayType(), cm.channel.GetPrice("gem_60"), ad));
+            Assert.Equal(new[] { "STSDKHelper.Login(0)", "STSDKHelper.Login(2)", "STSDKHelper.GetPropertiesValue(region)", "STSDKHelper.ShowAd(video,p1)" }, JavaCalls());
             cm.Init("Steam");
             Assert.Equal(("BaseChannel", "Steam", (int)PayType.none, true), (cm.channel.GetType().Name, cm.channel.GetPackageName(), cm.channel.GetPayType(), cm.isSDKInit));
         }
@@ -142,11 +157,97 @@ namespace Game.Tests
             Application.platform = RuntimePlatform.Android;
             IEnumerator wait = msg.StartRequstePermission("android.permission.CAMERA");
             Assert.True(wait.MoveNext());
-            Assert.Equal(("com.noname.xiyou.UnityUtil", "GetAndroidMainfestMeta", "android.permission.CAMERA"), (AndroidJavaObject.calls[0].className, AndroidJavaObject.calls[0].method, AndroidJavaObject.calls[0].args[0]));
+            Assert.Equal(new[] { "UnityUtil.GetAndroidMainfestMeta(android.permission.CAMERA)" }, JavaCalls());
             var until = (WaitUntil)wait.Current;
             Assert.True(until.keepWaiting);
             msg.OnRequstePermission(msg.PERMISSION_GRANTED);
             Assert.False(until.keepWaiting);
+        }
+
+        [Fact]
+        public void STUtilsTimeChannelCryptoComponentsScreenshotsAndUmeng()
+        {
+            Assert.Equal("01:01:01", new STUtils().GetSecondString(3661));
+            Assert.Equal(DateTimeOffset.FromUnixTimeSeconds(86400).LocalDateTime.ToString("yyyy-MM-dd HH:mm"), STUtils.NormalizeTimpstamp(86400, "yyyy-MM-dd HH:mm"));
+            var utc = new DateTime(2020, 1, 2, 3, 4, 5, DateTimeKind.Utc);
+            Assert.Equal(utc, STUtils.UnixTimestampToDateTime(utc, STUtils.DateTimeToUnixTimestamp(utc)));
+
+            ChannelManager.instance.Init("GoogleOverSea");
+            Assert.Equal((4L, 4L, 2L), (STUtils.getChannelID(), ChannelManager.instance.channelId, STUtils.getChannelID("AppStore")));
+            Util.Singleton<ChannelManager>.Depose();
+            ChannelManager.instance.Init("Taptap");
+            Assert.Equal(-1L, STUtils.getChannelID());
+
+            byte[] plain = System.Text.Encoding.UTF8.GetBytes("出拳 punch");
+            byte[] key = { 7, 42, 255 };
+            Assert.Equal(plain, STUtils.XOREncrypt1(STUtils.XOREncrypt((byte[])plain.Clone(), key), key));
+            byte[] secret = STUtils.AESEncrypt(plain, "key", "iv");
+            Assert.NotEqual(plain, secret);
+            Assert.Equal(plain, STUtils.AESDecrypt(secret, "key", "iv"));
+            Assert.Null(STUtils.AESDecrypt(new byte[5], "key", "iv"));
+
+            var root = new GameObject("UIRoot");
+            for (int i = 0; i < 3; i++)
+                new GameObject("child" + i).transform.SetParent(root.transform, false);
+            Transform deep = root.transform.GetChild(2);
+            Button button = STUtils.AddSingleComponent<Button>(deep.gameObject);
+            int clicks = 0;
+            button.onClick.AddListener(() => clicks++);
+            STUtils.InvokeButton(deep.gameObject);
+            STUtils.ResetLayer(root, 5);
+            Assert.Equal((button, "UIRoot/child2", "child2", 1, 5), (STUtils.AddSingleComponent<Button>(deep.gameObject), STUtils.GetGameObjectPath(deep), STUtils.GetGameObjectPath(deep, root.transform), clicks, deep.gameObject.layer));
+            Animator anim = root.AddComponent<Animator>();
+            anim.runtimeAnimatorController = new RuntimeAnimatorController { animationClips = new[] { new AnimationClip { name = "idle", length = 1.5f }, new AnimationClip { name = "hit", length = 0.5f } } };
+            Assert.Equal((0.5f, 1.5f, true, false), (STUtils.GetAnimatorTime(anim, "hit"), STUtils.GetAnimatorFirstAniTime(anim), STUtils.IsHaveAnimation(anim, "idle"), STUtils.IsHaveAnimation(anim, "walk")));
+            STUtils.removeAllChild(root.transform);
+            EngineLoop.Frame();
+            Assert.Equal(0, root.transform.childCount);
+
+            var shot = new Texture2D(4, 2, TextureFormat.ARGB32, false);
+            Assert.True(STUtils.WriteSpriteToFile(new Sprite { texture = shot, textureRect = new Rect(0, 0, 3, 2) }, "shots/head.png"));
+            byte[] png = File.ReadAllBytes(Path.Combine(Application.persistentDataPath, "shots", "head.png"));
+            Assert.Equal(new byte[] { 137, 80, 78, 71, 0, 0, 0, 3, 0, 0, 0, 2 }, png.Take(4).Concat(png.Skip(16).Take(8)));
+
+            Application.platform = RuntimePlatform.Android;
+            Umeng.GA.events.Clear();
+            STUtils.UmengStartLevel("1-1");
+            STUtils.UmengFailLevel("1-1");
+            STUtils.UmengFinishLevel("1-1");
+            Assert.Equal(new[] { ("StartLevel", "1-1"), ("FailLevel", "1-1"), ("FinishLevel", "1-1") }, Umeng.GA.events);
+        }
+
+        [Fact]
+        public void PlatformHelpersReachJavaOrTheDesktop()
+        {
+            Application.platform = RuntimePlatform.Android;
+            PlatformHelper.JoinQQGroup("123", "k");
+            PlatformHelper.OpenUrl("http://127.0.0.1/");
+            PlatformHelper.InstallApk("a.apk");
+            PlatformHelper.ShowCamera("p");
+            PlatformHelper.ShowAlbum("p");
+            PlatformHelper.Login(1);
+            PlatformHelper.Pay("gem_60", "order-3");
+            PlatformHelper.AliPay("ali");
+            PlatformHelper.WeChatPay("wx");
+            PlatformHelper.GotoRate();
+            PlatformHelper.CopyTextToClipboard("copied");
+            Assert.Equal((false, null, "copied"), (PlatformHelper.IsNotchfitEnable(), PlatformHelper.GetIDFA(), PlatformHelper.GetTextFromClipboard()));
+            Assert.Equal(new[] { "UnityUtil.JoinQQGroup(k)", "UnityUtil.openUrl(http://127.0.0.1/)", "UnityUtil.InstallApk(a.apk,com.noname.xiyou)",
+                "UnityUtil.ShowCamera(com.noname.xiyou)", "UnityUtil.ShowAlbum(com.noname.xiyou)", "STSDKHelper.Login(1)", "STSDKHelper.Pay(gem_60,order-3)",
+                "STSDKHelper.AliPay(ali)", "STSDKHelper.WeChatPay(wx)", "UnityUtil.GotoRate()", "UnityUtil.IsNotchfitEnable()", "UnityUtil.GetAndroidId()" }, JavaCalls());
+
+            Application.platform = RuntimePlatform.LinuxPlayer;
+            int oldW = Screen.width, oldH = Screen.height;
+            Screen.SetResolution(2436, 1125, true, 60);
+            int notch = PlatformHelper.GetNotchfitWidth();
+            Screen.SetResolution(oldW, oldH, true, 60);
+            PlatformHelper.Login(1);
+            Assert.Equal((44, "Test", SystemInfo.deviceUniqueIdentifier, 12), (notch, PlatformHelper.getChannelName(), PlatformHelper.getDeviceID(), AndroidJavaObject.calls.Count));
+
+            Assert.False(ShareHelper.Instance.IsClinetVailed("wechat"));
+            PermissionManager pm = PermissionManager.Instance;
+            pm.OnRequstePermission("PERMISSION_GRANTED");
+            Assert.Equal((true, true, "PERMISSION_GRANTED"), (pm.CheckPermission("android.permission.CAMERA"), pm.CheckCameraEnable(), pm.PResult));
         }
 
         [Fact]

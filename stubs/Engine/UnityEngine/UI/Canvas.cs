@@ -50,5 +50,7 @@ namespace UnityEngine
 
     public class Sprite : Object
     {
+        public Texture2D texture { get; set; }
+        public Rect textureRect { get; set; }
     }
 }
