@@ -262,7 +262,7 @@ public class PingData
             nNetType = NET_TYPE.NET_TYPE_4G;
         }
 
-        strSendValue = string.Format("{0}?ping={1}&minPing={2}&maxPing={3}&lose={4}&total={5}&timestamp={6}&type={7}&jitter={8}&net={9}", strURL, nPing, nMinPing, nMaxPing, nPingLose, nTimes, LUtil.GetTimeStamp(), (int)nType, GetSTJitter(szPingValue), (int)nNetType);
+        strSendValue = string.Format("{0}?ping={1}&minPing={2}&maxPing={3}&lose={4}&total={5}&timestamp={6}&type={7}&jitter={8}&net={9}", strURL, nPing, nMinPing, nMaxPing, nPingLose, nTimes, STUtils.GetTimeStamp(), (int)nType, GetSTJitter(szPingValue), (int)nNetType);
         if (nTimes >= COUNT_TIMES)
         {
             if(isSend)
