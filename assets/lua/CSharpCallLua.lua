@@ -86,18 +86,12 @@ local function scene()
   return CS.AudioController.Instance
 end
 
--- The assets of a fight, as SceneManager.LoadRes lists them, loaded before it starts.
+-- The assets of a fight, as SceneManager lists them, loaded before it starts.
 local function preload(heroIds)
-  local cache = G.RoleJsonDataCache.instance
-  cache:CheckBaseDataChange()
-  local res = StringList()
-  for _, sounds in pairs(cache.dicHitSound) do
-    for _, sound in pairs(sounds) do res:Add(sound) end
-  end
-  for _, path in ipairs({ Fps.SOUND_LOSE, Fps.SOUND_WIN, Fps.EFFECT_PO }) do res:Add(path) end
-  for _, id in ipairs(heroIds) do cache:loadJsonData(cache:GetHeroDataByID(id), res) end
-  local assets = CS.AssetBundles.AssetBundleManager.Instance
-  for _, path in pairs(res) do assets:LoadAsset(path, typeof(CS.UnityEngine.Object)) end
+  local scene = G.SceneManager.instance
+  local ids = StringList()
+  for _, id in ipairs(heroIds) do ids:Add(id) end
+  scene:cacheAsset(scene:LoadRes(ids))
 end
 
 local function player(u)
