@@ -30,6 +30,7 @@ public class XLuaManager : MonoSingleton<XLuaManager>
         ReleaseLua(true);
         STCSharpCallLua.instance.ReloadLua();
         STCSharpCallLua.instance.isInit = true;
+        Debug.Log("XLuaManager: Lua started, CSharpCallLua bound");
     }
 
     public void StartSingleMode()

@@ -244,6 +244,8 @@ end
 function M.GetGameData() return M.gameData end
 function M.GetInputController() return M.inputControllers end
 
+-- The passport server's region list: a button per region on the launch layer. The choice is kept for the
+-- next launch and ends the launch's wait for a server platform.
 function M.ShowHallList(strData)
   local GameObject = CS.UnityEngine.GameObject
   local hall = GameObject('HallList')

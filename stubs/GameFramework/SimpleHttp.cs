@@ -28,6 +28,7 @@ public class SimpleHttp : MonoSingleton<SimpleHttp>
         UnityWebRequest www = info.type == HTTP_TYPE.GET ? UnityWebRequest.Get(info.url) : new UnityWebRequest(info.url, "POST") { downloadHandler = new DownloadHandlerBuffer() };
         www.timeout = (int)Math.Ceiling(info.timeOut);
         yield return www.SendWebRequest();
+        Debug.Log("[SimpleHttp] " + www.method + " " + info.url + " -> " + (www.error ?? www.downloadHandler.text));
         if (info.callbackDel != null)
         {
             info.callbackDel(www);

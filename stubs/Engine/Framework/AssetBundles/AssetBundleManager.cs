@@ -141,6 +141,7 @@ namespace AssetBundles
 
         public BaseAssetAsyncLoader LoadAssetAsync(string assetPath, Type assetType)
         {
+            Debug.Log("[AssetBundleManager] " + assetPath);
             return new BaseAssetAsyncLoader(LoadAsset(assetPath, assetType));
         }
 
