@@ -11,45 +11,11 @@ namespace MiniJSONXLua
         {
             try
             {
-                using (JsonDocument doc = JsonDocument.Parse(json ?? ""))
-                {
-                    return Convert(doc.RootElement);
-                }
+                return JsonTree.Parse(json ?? "", () => new Dictionary<string, object>(), () => new List<object>(), true);
             }
             catch (JsonException)
             {
                 return null;
-            }
-        }
-
-        static object Convert(JsonElement e)
-        {
-            switch (e.ValueKind)
-            {
-                case JsonValueKind.Object:
-                    var dict = new Dictionary<string, object>();
-                    foreach (JsonProperty p in e.EnumerateObject())
-                    {
-                        dict[p.Name] = Convert(p.Value);
-                    }
-                    return dict;
-                case JsonValueKind.Array:
-                    var list = new List<object>();
-                    foreach (JsonElement item in e.EnumerateArray())
-                    {
-                        list.Add(Convert(item));
-                    }
-                    return list;
-                case JsonValueKind.String:
-                    return e.GetString();
-                case JsonValueKind.Number:
-                    return e.TryGetInt64(out long l) ? l : (object)e.GetDouble();
-                case JsonValueKind.True:
-                    return true;
-                case JsonValueKind.False:
-                    return false;
-                default:
-                    return null;
             }
         }
     }
