@@ -5,6 +5,7 @@ using InControl;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using XLua;
 using Xunit;
 
 namespace Game.Tests
@@ -299,6 +300,116 @@ namespace Game.Tests
             EngineLoop.Frame();
             Assert.Null(detector.JoystickDevice);
             Assert.Equal(0, detector.JoystickCount);
+        }
+
+        static Button Control(string name, Transform parent, float x, float y)
+        {
+            RectTransform rt = Rt(name, parent, 200, 100);
+            rt.position = new Vector3(x, y, 0);
+            rt.gameObject.AddComponent<Image>();
+            return rt.gameObject.AddComponent<Button>();
+        }
+
+        static void Press(KeyCode key)
+        {
+            Input.SetKey(key, true);
+            EngineLoop.Frame();
+            Input.SetKey(key, false);
+            EngineLoop.Frame();
+        }
+
+        static void Press(InputDevice pad, InputControlType control)
+        {
+            pad.GetControl(control).SetPressed(true);
+            EngineLoop.Frame();
+            pad.GetControl(control).SetPressed(false);
+            EngineLoop.Frame();
+        }
+
+        static RectTransform Window(string name)
+        {
+            RectTransform win = Rt(name, null, 1920, 1080);
+            win.position = new Vector3(960, 540, 0);
+            win.gameObject.AddComponent<GraphicRaycaster>();
+            return win;
+        }
+
+        [Fact]
+        public void NavigationLinksControlsAndMovesSelectionWithKeyboardAndPad()
+        {
+            new GameObject("InControl").AddComponent<InControlManager>();
+            var pad = new InputDevice { DeviceStyle = InputDeviceStyle.XboxOne };
+            InputManager.AttachDevice(pad);
+            new GameObject("UICamera").AddComponent<Camera>();
+            JoystickControlUIManager manager = new GameObject("EventSystem").AddComponent<JoystickControlUIManager>();
+            RectTransform win = Window("UIWin");
+            Button a = Control("A", win, 400, 700), b = Control("B", win, 800, 700), c = Control("C", win, 400, 300), d = Control("D", win, 800, 300);
+            a.gameObject.AddComponent<CustomNavigation>().right = d;
+            var window = win.gameObject.AddComponent<JoystickControlUI>();
+            XLuaManager.Instance.StartLua();
+            var log = new List<string>();
+            LuaEnv env = XLuaManager.Instance.GetLuaEnv();
+            env.Global.Set("log", log);
+            env.DoString("CSharpCallLua.AddListener('ANDROID_BACK_CLICK', function(v) log:Add(v) end)");
+            EngineLoop.Frame();
+            manager.AddWindow(window);
+            Frames(15);
+            Assert.Equal(Navigation.Mode.Explicit, a.navigation.mode);
+            Assert.Equal(new Selectable[] { null, c, null, d }, new[] { a.navigation.selectOnUp, a.navigation.selectOnDown, a.navigation.selectOnLeft, a.navigation.selectOnRight });
+            Assert.Equal(new Selectable[] { b, null, c, null }, new[] { d.navigation.selectOnUp, d.navigation.selectOnDown, d.navigation.selectOnLeft, d.navigation.selectOnRight });
+
+            EventSystem es = EventSystem.current;
+            Press(KeyCode.DownArrow);
+            Assert.Same(a.gameObject, es.currentSelectedGameObject);
+            Press(KeyCode.DownArrow);
+            Assert.Same(c.gameObject, es.currentSelectedGameObject);
+            Frames(3);
+            Canvas frame = Array.Find(win.GetComponentsInChildren<Canvas>(), x => x.transform != win);
+            Assert.Equal(new Vector3(400, 300, 0), frame.transform.position);
+
+            Press(pad, InputControlType.DPadRight);
+            Press(pad, InputControlType.DPadRight);
+            Assert.Same(d.gameObject, es.currentSelectedGameObject);
+            Press(pad, InputControlType.Action2);
+            Assert.Equal(new[] { "ANDROID_BACK_CLICK" }, log);
+
+            RectTransform win2 = Window("UIWin2");
+            Control("E", win2, 400, 700);
+            var top = win2.gameObject.AddComponent<JoystickControlUI>();
+            manager.AddWindow(top);
+            Assert.True(manager.IsTopWindow(top) && manager.Current == top);
+            manager.RemoveWindow(0);
+            Assert.Same(window, manager.Current);
+        }
+
+        [Fact]
+        public void MouseClickLeavesPadNavigationInEveryPanel()
+        {
+            new GameObject("InControl").AddComponent<InControlManager>();
+            new GameObject("UICamera").AddComponent<Camera>();
+            JoystickControlUIManager manager = new GameObject("EventSystem").AddComponent<JoystickControlUIManager>();
+            RectTransform win = Window("UIWin");
+            Button b = Control("B", win, 800, 700);
+            ScrollRect list = Scroll<ScrollRect>(400, 300, 400, 600);
+            list.transform.SetParent(win, true);
+            Button f = Control("F", list.content, 200, 200);
+            var window = win.gameObject.AddComponent<JoystickControlUI>();
+            EngineLoop.Frame();
+            manager.AddWindow(window);
+            JoystickControlUI panel = list.GetComponent<JoystickControlUI>();
+            panel.currentSelectGameObject = f.gameObject;
+            int clicks = 0;
+            b.onClick.AddListener(() => clicks++);
+
+            Input.mousePosition = new Vector3(800, 700, 0);
+            Input.SetMouseButton(0, true);
+            EngineLoop.Frame();
+            Assert.Same(b.gameObject, EventSystem.current.currentSelectedGameObject);
+            Input.SetMouseButton(0, false);
+            EngineLoop.Frame();
+            Assert.Equal(1, clicks);
+            Assert.Null(EventSystem.current.currentSelectedGameObject);
+            Assert.Null(panel.currentSelectGameObject);
         }
     }
 }
