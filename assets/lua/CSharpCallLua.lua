@@ -129,6 +129,7 @@ local function stop(f)
   f.vm:Release()
   GameObject.Destroy(f.go)
   f.done = true
+  print(string.format('[Fight] end: result %d after %d frames', f.gd.resultState, f.gm.curFrameCount))
   dispatch('FightEnd', f.gd.resultState)
 end
 
