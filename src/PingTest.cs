@@ -24,14 +24,16 @@ public class PingTest : MonoBehaviour
     public static string txIP = "203.0.113.2";
     public static string bdIP = "203.0.113.3";
 
+    Coroutine aliLoop, txLoop, bdLoop;
+
     // Use this for initialization
     void Start()
     {
         isPinging = true;
         
-        StartCoroutine(bdData.PingNet());
-        StartCoroutine(aliData.PingNet());
-        StartCoroutine(txData.PingNet());
+        bdLoop = StartCoroutine(bdData.PingNet());
+        aliLoop = StartCoroutine(aliData.PingNet());
+        txLoop = StartCoroutine(txData.PingNet());
     }
 
     public void OnApplicationQuit()
@@ -52,10 +54,8 @@ public class PingTest : MonoBehaviour
             aliData.nTimeOut = 0;
             STDebug("aliyun:无响应");
             aliData.nPingLose++;
-            // PingNet() returns a fresh enumerator here, so this stop does not match the running
-            // coroutine and the old loop may go on.
-            StopCoroutine(aliData.PingNet());
-            StartCoroutine(aliData.PingNet());
+            StopCoroutine(aliLoop);
+            aliLoop = StartCoroutine(aliData.PingNet());
         }
         
 
@@ -64,8 +64,8 @@ public class PingTest : MonoBehaviour
             txData.nTimeOut = 0;
             STDebug("tx:无响应");
             txData.nPingLose++;
-            StopCoroutine(txData.PingNet());
-            StartCoroutine(txData.PingNet());
+            StopCoroutine(txLoop);
+            txLoop = StartCoroutine(txData.PingNet());
         }
         
 
@@ -74,8 +74,8 @@ public class PingTest : MonoBehaviour
             bdData.nTimeOut = 0;
             STDebug("baidu:无响应");
             bdData.nPingLose++;
-            StopCoroutine(bdData.PingNet());
-            StartCoroutine(bdData.PingNet());
+            StopCoroutine(bdLoop);
+            bdLoop = StartCoroutine(bdData.PingNet());
         }
     }
 }
