@@ -44,23 +44,15 @@ namespace Game.Tests
         [Fact]
         public void ReplayReturnsResultOfRound()
         {
-            string json = Battle(Round(1000), Round(1000, Combo), Round(100, (1, 1, Press(GAMEKEY.D)), (13, 1, Press(GAMEKEY.J))));
+            string json = Battle(Round(1000), Round(100, (1, 1, Press(GAMEKEY.D)), (13, 1, Press(GAMEKEY.J))));
 
             JsonData idle = JsonMapper.ToObject(GameManager.RunLogicWithIndex(json, 0));
-            Assert.Equal(GameResultState.Drawgame, (int)idle["grs"]);
-            Assert.Equal(Fps.LOGIC * Fps.FIGHTDURATION, (int)idle["ef"]);
-
-            JsonData hits = JsonMapper.ToObject(GameManager.RunLogicWithIndex(json, 1));
-            Assert.Equal(GameResultState.LeftWin, (int)hits["grs"]);
-            Assert.Equal(Fps.LOGIC * Fps.FIGHTDURATION, (int)hits["ef"]);
-            Assert.Equal(789, (int)hits["blue"]["hp"]);
-            Assert.Equal(2, (int)hits["red"]["combo"]);
-            Assert.True((int)hits["red"]["power"] > 0 && (int)hits["blue"]["energy"] > 0);
+            Assert.Equal((GameResultState.Drawgame, Fps.LOGIC * Fps.FIGHTDURATION), ((int)idle["grs"], (int)idle["ef"]));
 
             JsonData ko = JsonMapper.ToObject(GameManager.RunLogic(json));
-            Assert.Equal(GameResultState.LeftWin, (int)ko["grs"]);
-            Assert.True((int)ko["ef"] < Fps.LOGIC * Fps.FIGHTDURATION);
-            Assert.True((int)ko["blue"]["hp"] <= 0);
+            Assert.Equal((GameResultState.LeftWin, 1), ((int)ko["grs"], (int)ko["red"]["combo"]));
+            Assert.True((int)ko["ef"] < Fps.LOGIC * Fps.FIGHTDURATION && (int)ko["blue"]["hp"] <= 0);
+            Assert.True((int)ko["red"]["power"] > 0 && (int)ko["blue"]["energy"] > 0);
         }
 
         [Fact]

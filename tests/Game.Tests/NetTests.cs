@@ -95,13 +95,9 @@ namespace Game.Tests
         [Fact]
         public void TcpClientReportsErrorWhenRefused()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
             PomeloClientTcp client = new PomeloClientTcp();
             List<NetWorkState> states = Track(client);
-            client.initClient("127.0.0.1", port);
+            client.initClient("127.0.0.1", TempData.FreePort());
             Assert.True(Pump(() => Has(states, NetWorkState.ERROR), client));
             Assert.Equal(new[] { NetWorkState.CONNECTING, NetWorkState.ERROR }, states);
         }

@@ -14,17 +14,17 @@ namespace Game.Tests
 {
     public class PlatformTests : IDisposable
     {
-        readonly string oldPersistent = Application.persistentDataPath;
         readonly string oldOss = OssClient.storePath;
         readonly RuntimePlatform oldPlatform = Application.platform;
         readonly SystemLanguage oldLanguage = Application.systemLanguage;
-        readonly string dir = Path.Combine(Path.GetTempPath(), "plat-" + Guid.NewGuid().ToString("N"));
+        readonly TempData data = new TempData();
+        readonly string dir;
 
         public PlatformTests()
         {
-            Application.persistentDataPath = Path.Combine(dir, "persistent");
+            dir = data.Dir;
             OssClient.storePath = Path.Combine(dir, "oss");
-            Directory.CreateDirectory(Application.persistentDataPath);
+            Directory.CreateDirectory(dir);
             AndroidJavaObject.calls.Clear();
             Store.purchases.Clear();
         }
@@ -36,9 +36,8 @@ namespace Game.Tests
             Util.Singleton<LocalizationManager>.Depose();
             Application.platform = oldPlatform;
             Application.systemLanguage = oldLanguage;
-            Application.persistentDataPath = oldPersistent;
             OssClient.storePath = oldOss;
-            Directory.Delete(dir, true);
+            data.Dispose();
         }
 
         // The Java calls recorded so far, as "Class.method(arg,...)".
@@ -248,13 +247,8 @@ namespace Game.Tests
             PermissionManager pm = PermissionManager.Instance;
             pm.OnRequstePermission("PERMISSION_GRANTED");
             Assert.Equal((true, true, "PERMISSION_GRANTED"), (pm.CheckPermission("android.permission.CAMERA"), pm.CheckCameraEnable(), pm.PResult));
-        }
 
-        [Fact]
-        public void WebViewsLogWhatTheyShow()
-        {
-            var go = new GameObject("web");
-            KWebVideo video = go.AddComponent<KWebVideo>();
+            KWebVideo video = new GameObject("web").AddComponent<KWebVideo>();
             TextWriter old = Console.Out;
             var output = new StringWriter();
             Console.SetOut(output);

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using GameServer;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -13,13 +11,8 @@ namespace Game.Tests
 {
     public class StartTests : IDisposable
     {
-        readonly string oldPersistent = Application.persistentDataPath;
+        readonly TempData data = new TempData();
         readonly SystemLanguage oldLanguage = Application.systemLanguage;
-
-        public StartTests()
-        {
-            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
-        }
 
         public void Dispose()
         {
@@ -29,11 +22,7 @@ namespace Game.Tests
             Setting.LOGIN_URL = Setting.PAY_URL = null;
             Setting.IS_REVIEW_SERVER = false;
             GameChannel.ChannelManager.Depose();
-            if (Directory.Exists(Application.persistentDataPath))
-            {
-                Directory.Delete(Application.persistentDataPath, true);
-            }
-            Application.persistentDataPath = oldPersistent;
+            data.Dispose();
             Application.systemLanguage = oldLanguage;
         }
 
@@ -60,11 +49,7 @@ namespace Game.Tests
 
         static string ClosedPort()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return "http://127.0.0.1:" + port + "/";
+            return "http://127.0.0.1:" + TempData.FreePort() + "/";
         }
 
         [Fact]

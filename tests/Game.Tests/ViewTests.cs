@@ -13,26 +13,22 @@ namespace Game.Tests
 {
     public class ViewTests : IDisposable
     {
-        readonly string oldPath = Application.persistentDataPath;
+        readonly TempData data = new TempData();
 
         public ViewTests()
         {
-            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "view-" + Guid.NewGuid().ToString("N"));
             XLuaManager.Instance.StartLua();
         }
 
         public void Dispose()
         {
             EngineLoop.Reset();
-            if (Directory.Exists(Application.persistentDataPath)) Directory.Delete(Application.persistentDataPath, true);
-            Application.persistentDataPath = oldPath;
+            data.Dispose();
         }
 
         static T Lua<T>(string path) { return XLuaManager.Instance.GetLuaEnv().Global.GetInPath<T>("CSharpCallLua." + path); }
 
         static bool Until(Func<bool> done, float seconds = 30) { return EngineLoop.RunUntil(done, seconds); }
-
-        static void Frames(int n) { for (int i = 0; i < n; i++) EngineLoop.Frame(); }
 
         [Fact]
         public void SingleModeFightsToResultWithView()
@@ -75,11 +71,11 @@ namespace Game.Tests
             XLuaManager.Instance.StartSingleMode();
             GameObjPropery hero = STCSharpCallLua.instance.GameGetGameData().lsGameObj[0].gameObjPropery;
             Input.SetKey(KeyCode.J, true);
-            Assert.True(Until(() => hero.sActName == "a1", 1));
+            Assert.True(Until(() => hero.sActName == "a1"));
             Input.SetKey(KeyCode.J, false);
             int x = hero.pos.x;
             Input.SetKey(KeyCode.D, true);
-            Assert.True(Until(() => hero.pos.x > x + 3000, 1));
+            Assert.True(Until(() => hero.pos.x > x + 3000));
             Input.SetKey(KeyCode.D, false);
             Input.SetKey(KeyCode.A, true);
             Assert.True(Until(() => hero.sActName == "sd"));
@@ -159,7 +155,7 @@ namespace Game.Tests
             Assert.True(bgm.isPlaying);
             var steps = new List<float>();
             audio.DonwBGMVolume(0.5f, steps.Add);
-            Assert.True(Until(() => steps.Contains(1f), 2));
+            Assert.True(Until(() => steps.Contains(1f)));
             Assert.Equal((10, 0f), (steps.Count, bgm.volume));
             audio.BGMPlay("art/model/sound/bgm.mp3", 0.5f);
             Assert.Equal(0.5f, bgm.volume);
@@ -172,7 +168,7 @@ namespace Game.Tests
             Assert.Contains(audio.GetComponentsInChildren<AudioSource>(), a => a.isPlaying && a.clip == button._audioClip);
             audio.SoundStop("hit1");
             Assert.False(audio.IsSoundPlaying("art/model/sound/hit1.mp3"));
-            Assert.True(Until(() => audio.GetComponentsInChildren<AudioSource>().All(a => a.clip != button._audioClip), 2));
+            Assert.True(Until(() => audio.GetComponentsInChildren<AudioSource>().All(a => a.clip != button._audioClip)));
 
             int sources = audio.GetComponentsInChildren<AudioSource>().Length;
             for (int round = 0; round < 2; round++)

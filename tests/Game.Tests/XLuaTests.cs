@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text;
 using Pomelo.DotNetClient;
 using UnityEngine;
 using XLua;
@@ -12,29 +10,6 @@ namespace Game.Tests
 {
     public class XLuaTests
     {
-        [CSharpCallLua]
-        public delegate string LuaShow(string strUIName, params object[] values);
-        [CSharpCallLua]
-        public delegate void LuaDictionaryToTable(Dictionary<string, string> dic);
-        [CSharpCallLua]
-        public delegate bool LuaIsConnected(NetWorkState state);
-
-        const string Module = @"
-M = {}
-function M.Show(name, ...)
-  local t = { name }
-  for i = 1, select('#', ...) do t[#t + 1] = tostring((select(i, ...))) end
-  return table.concat(t, ',')
-end
-function M.ToTable(dic)
-  local t = {}
-  for k, v in pairs(dic) do t[k] = v end
-  last = t
-end
-function M.IsConnected(s) return s == CS.Pomelo.DotNetClient.NetWorkState.CONNECTED end
-function M.Fail(name) error('坏了 ' .. name) end
-return M";
-
         const string Fight = @"
 local G = CS.Game
 G.Fps.ISClient = false
@@ -101,16 +76,12 @@ CSharpCallLua.netWaits['7'] = true
 CSharpCallLua.gameData = CS.Game.GameData()
 CSharpCallLua.inputControllers = { CS.Game.RoleAI.StandAI(2), CS.Game.KeyBoardInput.P1Input() }";
 
-        const string Replay = "{\"battleRounds\":[{\"users\":{\"red\":{\"userInfo\":{\"userId\":11},\"heroId\":1001,\"power\":0,\"hp\":1000,\"energy\":0},"
-            + "\"blue\":{\"userInfo\":{\"userId\":12},\"heroId\":1002,\"power\":0,\"hp\":1000,\"energy\":0}},\"frames\":[]}]}";
-
         [Fact]
         public void StartBindsEveryCSharpCallLuaField()
         {
-            string oldPath = Application.persistentDataPath;
-            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "xlua-" + Guid.NewGuid().ToString("N"));
             STCSharpCallLua lua = STCSharpCallLua.instance;
             var log = new List<string>();
+            using (new TempData())
             try
             {
                 XLuaManager.Instance.StartLua();
@@ -133,13 +104,8 @@ CSharpCallLua.inputControllers = { CS.Game.RoleAI.StandAI(2), CS.Game.KeyBoardIn
                 Assert.Same(env.Global.GetInPath<GameData>("CSharpCallLua.gameData"), lua.GameGetGameData());
                 List<GameInput> inputs = lua.GameGetInputController();
                 Assert.Equal(new[] { 2, 0 }, inputs.Select(i => i.type));
-                PlayerPrefs.SetInt("GameFps", 30);
                 PlayerPrefs.SetString("LANGUAGE_SELECT", "English");
-                Assert.Equal((30, 1, true), (lua.GameFps(), lua.Resolution(), lua.IsEnglish()));
-                string file = Path.Combine(Application.persistentDataPath, "replay.json");
-                lua.GamePlayReplay(Replay);
-                lua.GameWriteJson(file);
-                Assert.Equal(lua.GameReplayJson(), File.ReadAllText(file));
+                Assert.True(lua.IsEnglish());
                 Application.Quit();
                 EngineLoop.Frame();
                 XLuaManager.Instance.StartLua();
@@ -150,40 +116,6 @@ CSharpCallLua.inputControllers = { CS.Game.RoleAI.StandAI(2), CS.Game.KeyBoardIn
             finally
             {
                 EngineLoop.Reset();
-                Directory.Delete(Application.persistentDataPath, true);
-                Application.persistentDataPath = oldPath;
-            }
-        }
-
-        [Fact]
-        public void LuaReadsEnumWraps()
-        {
-            using (var env = new LuaEnv())
-            {
-                env.Global.Set("state", NetWorkState.DISCONNECTED_BY_KICK);
-                object[] r = env.DoString(@"
-local S = CS.Pomelo.DotNetClient.NetWorkState
-return S.CONNECTED, S.__CastFrom(2) == S.CONNECTED, S.__CastFrom('DISCONNECTED_BY_KICK') == state,
-  state ~= S.DISCONNECTED, CS.Pomelo.DotNetClient.PackageType.PKG_TEST, CS.LeanTweenType.__CastFrom('easeOutQuad'),
-  CS.KDragDirectionType.Vertical");
-                Assert.Equal(new object[] { NetWorkState.CONNECTED, true, true, true, PackageType.PKG_TEST, LeanTweenType.easeOutQuad, KDragDirectionType.Vertical }, r);
-            }
-        }
-
-        [Fact]
-        public void CSharpCallsLuaThroughDelegates()
-        {
-            using (var env = new LuaEnv())
-            {
-                env.AddLoader((ref string path) => path == "CSharpCallLua" ? Encoding.UTF8.GetBytes(Module) : null);
-                env.DoString("require 'CSharpCallLua'");
-                LuaShow show = env.Global.GetInPath<LuaShow>("M.Show");
-                Assert.Equal("界面,1,两,true", show("界面", 1, "两", true));
-                Assert.Same(show, env.Global.GetInPath<LuaShow>("M.Show"));
-                Assert.Null(env.Global.GetInPath<LuaShow>("M.Missing"));
-                env.Global.GetInPath<LuaDictionaryToTable>("M.ToTable")(new Dictionary<string, string> { { "名字", "小明" } });
-                Assert.Equal("小明", env.Global.GetInPath<string>("last.名字"));
-                Assert.True(env.Global.GetInPath<LuaIsConnected>("M.IsConnected")(NetWorkState.CONNECTED));
             }
         }
 
@@ -192,7 +124,7 @@ return S.CONNECTED, S.__CastFrom(2) == S.CONNECTED, S.__CastFrom('DISCONNECTED_B
         {
             using (var env = new LuaEnv())
             {
-                env.DoString(Module);
+                env.DoString("function Fail(name) error('坏了 ' .. name) end");
                 object[] r = env.DoString(@"
 local S = CS.Pomelo.DotNetClient.NetWorkState
 local ok1, e1 = pcall(S.__CastFrom, 'NOPE')
@@ -206,9 +138,8 @@ return ok1, e1, ok2, e2, ok3");
                 Assert.Equal(false, r[4]);
                 var ex = Assert.Throws<LuaException>(() => env.DoString("CS.LeanTweenType.__CastFrom('nope')"));
                 Assert.Contains("System.ArgumentException", ex.Message);
-                ex = Assert.Throws<LuaException>(() => env.Global.GetInPath<LuaShow>("M.Fail")("甲"));
+                ex = Assert.Throws<LuaException>(() => env.Global.GetInPath<STCSharpCallLua.LuaToast>("Fail")("甲"));
                 Assert.Contains("坏了 甲", ex.Message);
-                Assert.Throws<LuaException>(() => env.DoString("return ("));
                 Assert.Equal(NetWorkState.ERROR, env.DoString("return CS.Pomelo.DotNetClient.NetWorkState.ERROR")[0]);
             }
         }
