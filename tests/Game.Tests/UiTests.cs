@@ -268,6 +268,29 @@ namespace Game.Tests
             MethodInfo get = typeof(KRelation).GetMethod("GetPosition", BindingFlags.NonPublic | BindingFlags.Instance);
             Assert.Equal(new Vector2(-40, 0), get.Invoke(relation, new object[] { KRelation.RelationPosition.Left, rt }));
             Assert.Equal(new Vector2(60, 0), get.Invoke(relation, new object[] { KRelation.RelationPosition.Right, rt }));
+
+            // KAutoScaleWithHeight shrinks a widget only on screens wider than 16:9 (after the notch).
+            int width = Screen.width, height = Screen.height;
+            try
+            {
+                Type autoScale = typeof(UGUIUtils).Assembly.GetType("Assets.Client.Scripts.framework.ului.KWidget.KAutoScaleWithHeight");
+                Screen.width = 1280;
+                Screen.height = 720;
+                RectTransform normal = Rt("Normal", null, 10, 10);
+                normal.gameObject.AddComponent(autoScale);
+                EngineLoop.Frame();
+                Screen.width = 2560;
+                RectTransform wide = Rt("Wide", null, 10, 10);
+                wide.gameObject.AddComponent(autoScale);
+                EngineLoop.Frame();
+                Assert.Equal(1f, normal.localScale.x);
+                Assert.True(wide.localScale.x < 0.96f && wide.localScale.x == wide.localScale.y);
+            }
+            finally
+            {
+                Screen.width = width;
+                Screen.height = height;
+            }
         }
 
         [Fact]
