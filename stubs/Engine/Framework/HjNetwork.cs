@@ -8,8 +8,7 @@ namespace Networks
     public enum SOCKSTAT
     {
         CLOSED = 0,
-        CONNECTING,
-        CONNECTED,
+        CONNECTED = 2,
     }
 
     public class HjSemaphore

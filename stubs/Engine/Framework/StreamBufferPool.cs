@@ -13,11 +13,6 @@ namespace CustomDataStruct
             buffer = new byte[size];
         }
 
-        public int size
-        {
-            get { return buffer.Length; }
-        }
-
         public byte[] GetBuffer()
         {
             return buffer;

@@ -23,9 +23,6 @@ namespace InControl
     public enum Mouse
     {
         None,
-        LeftButton,
-        RightButton,
-        MiddleButton,
     }
 
     public enum BindingSourceType
@@ -41,8 +38,6 @@ namespace InControl
     {
         Unknown,
         Controller,
-        Keyboard,
-        Mouse,
     }
 
     public enum InputDeviceStyle
@@ -144,8 +139,6 @@ namespace InControl
         public InputDevice Device { get; set; }
 
         protected PlayerAction CreatePlayerAction(string name) { return new PlayerAction(name, this); }
-
-        public void Destroy() { InputManager.s_ActionSets.Remove(this); }
 
         // An action whose input kind changed after the set's last change passes it on to the set.
         internal void Update(ulong tick)

@@ -13,20 +13,11 @@ namespace UnityEngine.UI
         public Action<Transform, int> GetCellCallback;
         // Called once the list is filled.
         public Action InitCallback;
-
-        // Sends the index to the cell's scripts (ScrollCellIndex), then to GetCellCallback.
-        public virtual void ProvideData(Transform transform, int idx)
-        {
-            foreach (MonoBehaviour mb in transform.GetComponentsInChildren<MonoBehaviour>(true))
-                if (mb.transform == transform) mb.SendMessageLocal("ScrollCellIndex", idx);
-            GetCellCallback?.Invoke(transform, idx);
-        }
     }
 
     public class LoopScrollRect : UIBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
         public LoopScrollDataSource dataSource = new LoopScrollDataSource();
-        public int totalCount;
         [SerializeField] RectTransform m_Content;
         [SerializeField] RectTransform m_Viewport;
         [SerializeField] bool m_Horizontal;
@@ -47,17 +38,6 @@ namespace UnityEngine.UI
 
         RectTransform viewRect { get { return m_Viewport != null ? m_Viewport : (RectTransform)transform; } }
 
-        // Shows the first totalCount cells, gives each its index and reports the list filled.
-        public void RefillCells()
-        {
-            for (int i = 0; i < m_Content.childCount; i++)
-            {
-                Transform cell = m_Content.GetChild(i);
-                cell.gameObject.SetActive(i < totalCount);
-                if (i < totalCount) dataSource.ProvideData(cell, i);
-            }
-            dataSource.InitCallback?.Invoke();
-        }
 
         // Brings the cell with that index to the viewport's top (vertical) or left edge, gliding at
         // speed units a second when animate is set, else at once; it stops at the content's ends.
@@ -114,8 +94,6 @@ namespace UnityEngine.UI
 public class ScrollIndexCallback : MonoBehaviour
 {
     public int index;
-
-    void ScrollCellIndex(int idx) { index = idx; }
 }
 
 // Pages a LoopScrollRect on the same object one cell at a time.

@@ -6,9 +6,7 @@ namespace Sirenix.OdinInspector
     public enum ButtonSizes
     {
         Small = 0,
-        Medium = 22,
-        Large = 31,
-        Gigantic = 62
+        Large = 31
     }
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]

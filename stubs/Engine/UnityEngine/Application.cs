@@ -9,12 +9,10 @@ namespace UnityEngine
     {
         OSXEditor = 0,
         OSXPlayer = 1,
-        WindowsPlayer = 2,
         WindowsEditor = 7,
         IPhonePlayer = 8,
         Android = 11,
         LinuxPlayer = 13,
-        LinuxEditor = 16,
     }
 
     public enum SystemLanguage
@@ -36,7 +34,6 @@ namespace UnityEngine
     public enum UserAuthorization
     {
         WebCam = 1,
-        Microphone = 2,
     }
 
     public static class Application
@@ -49,8 +46,6 @@ namespace UnityEngine
 
         // UNITY_PERSISTENT_DATA_PATH, default <temp>/GameUnity/persistent.
         public static string persistentDataPath { get; set; } = Setting("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "GameUnity", "persistent"));
-        // UNITY_DATA_PATH, default the program's folder.
-        public static string dataPath { get; set; } = Setting("UNITY_DATA_PATH", AppContext.BaseDirectory.TrimEnd('/', '\\'));
         // UNITY_STREAMING_ASSETS_PATH, default the assets folder copied beside the program.
         public static string streamingAssetsPath { get; set; } = Setting("UNITY_STREAMING_ASSETS_PATH", Path.Combine(AppContext.BaseDirectory, "assets"));
 

@@ -6,18 +6,15 @@ namespace UnityEngine
     public enum KeyCode
     {
         None = 0,
-        Backspace = 8,
-        Tab = 9,
         Return = 13,
         Escape = 27,
-        Space = 32,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Keypad0 = 256, Keypad1, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6, Keypad7, Keypad8, Keypad9,
+        A = 97, B, C, D, I = 105, J, K, L, O = 111, S = 115, U = 117, V, W, X, Z = 122,
+        Keypad1 = 257, Keypad2, Keypad3, Keypad4, Keypad5, Keypad6,
         UpArrow = 273,
         DownArrow = 274,
         RightArrow = 275,
         LeftArrow = 276,
-        Mouse0 = 323, Mouse1, Mouse2,
+        Mouse0 = 323,
     }
 
     public static class Input

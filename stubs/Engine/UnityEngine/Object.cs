@@ -33,10 +33,7 @@ namespace UnityEngine
 
         public override string ToString() { return name; }
 
-        public static Object Instantiate(Object original) { return Cloner.Clone(original, null); }
-        public static Object Instantiate(Object original, Transform parent) { return Cloner.Clone(original, parent); }
         public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Clone(original, parent); }
 
         // Destroyed at the end of the current frame (or once t seconds have passed), as Unity does.
         public static void Destroy(Object obj) { Destroy(obj, 0f); }

@@ -6,6 +6,5 @@ namespace UnityEngine
         public string text { get; private set; }
 
         public TextAsset(string text) { this.text = text; }
-        public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(text); } }
     }
 }

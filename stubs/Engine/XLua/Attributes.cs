@@ -3,9 +3,9 @@ using System;
 
 namespace XLua
 {
-    public enum GenFlag { No = 0, GCOptimize = 1 }
+    public enum GenFlag { No = 0 }
 
-    public enum HotfixFlag { Stateless = 0, Stateful = 1, ValueTypeBoxing = 2, IgnoreProperty = 4, IgnoreNotPublic = 8, Inline = 16, IntKey = 32 }
+    public enum HotfixFlag { Stateless = 0 }
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = false)]
     public class LuaCallCSharpAttribute : Attribute

@@ -16,8 +16,6 @@ namespace UnityEngine.EventSystems
 
         public BaseEventData(EventSystem eventSystem) { m_EventSystem = eventSystem; }
 
-        public BaseInputModule currentInputModule { get { return m_EventSystem == null ? null : m_EventSystem.currentInputModule; } }
-
         // As in Unity, setting it selects the object in the event system.
         public GameObject selectedObject
         {
@@ -33,17 +31,13 @@ namespace UnityEngine.EventSystems
         public int depth;
         public int sortingOrder;
         public Vector2 screenPosition;
-
-        public bool isValid { get { return module != null && gameObject != null; } }
     }
 
     public class PointerEventData : BaseEventData
     {
         public enum InputButton
         {
-            Left = 0,
-            Right = 1,
-            Middle = 2
+            Left = 0
         }
 
         public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
@@ -52,13 +46,10 @@ namespace UnityEngine.EventSystems
         public Vector2 delta { get; set; }
         public Vector2 pressPosition { get; set; }
         public InputButton button { get; set; }
-        public GameObject pointerEnter { get; set; }
         public GameObject pointerPress { get; set; }
         public GameObject rawPointerPress { get; set; }
         public GameObject pointerDrag { get; set; }
         public bool dragging { get; set; }
-        public bool eligibleForClick { get; set; }
-        public int clickCount { get; set; }
         public RaycastResult pointerCurrentRaycast { get; set; }
         public RaycastResult pointerPressRaycast { get; set; }
 
@@ -69,7 +60,6 @@ namespace UnityEngine.EventSystems
     {
         public AxisEventData(EventSystem eventSystem) : base(eventSystem) { }
 
-        public Vector2 moveVector { get; set; }
         public MoveDirection moveDir { get; set; }
     }
 }

@@ -36,10 +36,7 @@ namespace UnityEngine
 
     public enum FontStyle
     {
-        Normal = 0,
-        Bold = 1,
-        Italic = 2,
-        BoldAndItalic = 3
+        Normal = 0
     }
 
     public class Font : Object

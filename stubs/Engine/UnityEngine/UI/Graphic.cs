@@ -8,8 +8,6 @@ namespace UnityEngine.UI
     {
         readonly List<Vector3> m_Positions = new List<Vector3>();
 
-        public int currentVertCount { get { return m_Positions.Count; } }
-
         public void Clear() { m_Positions.Clear(); }
         public void AddVert(Vector3 position) { m_Positions.Add(position); }
     }
@@ -17,27 +15,11 @@ namespace UnityEngine.UI
     [RequireComponent(typeof(RectTransform))]
     public abstract class Graphic : UIBehaviour
     {
-        [SerializeField] Color m_Color = Color.white;
         [SerializeField] bool m_RaycastTarget = true;
         readonly VertexHelper m_Mesh = new VertexHelper();
 
-        public virtual Color color { get { return m_Color; } set { m_Color = value; } }
         public virtual bool raycastTarget { get { return m_RaycastTarget; } set { m_RaycastTarget = value; } }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
-
-        // The nearest Canvas from this object upward.
-        public Canvas canvas
-        {
-            get
-            {
-                for (Transform t = transform; t != null; t = t.parent)
-                {
-                    Canvas c = t.GetComponent<Canvas>();
-                    if (c != null) return c;
-                }
-                return null;
-            }
-        }
 
         public virtual void SetAllDirty()
         {
@@ -88,12 +70,10 @@ namespace UnityEngine.UI
         [SerializeField] string m_Text = "";
         [SerializeField] Font m_Font;
         [SerializeField] int m_FontSize = 14;
-        [SerializeField] FontStyle m_FontStyle = FontStyle.Normal;
 
         public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; } }
         public Font font { get { return m_Font; } set { m_Font = value; } }
         public int fontSize { get { return m_FontSize; } set { m_FontSize = value; } }
-        public FontStyle fontStyle { get { return m_FontStyle; } set { m_FontStyle = value; } }
     }
 
     // Hits the raycast-target graphics under its canvas whose rect holds the pointer.

@@ -18,8 +18,6 @@ namespace UnityEngine
 
             public MinMaxCurve(float constant) { constantMin = constant; constantMax = constant; }
 
-            public MinMaxCurve(float min, float max) { constantMin = min; constantMax = max; }
-
             public static implicit operator MinMaxCurve(float constant) { return new MinMaxCurve(constant); }
         }
 
@@ -47,8 +45,6 @@ namespace UnityEngine
         public MainModule main { get { return new MainModule(this); } }
         public EmissionModule emission { get { return new EmissionModule(this); } }
         public bool playOnAwake { get { return m_PlayOnAwake; } set { m_PlayOnAwake = value; } }
-        public bool isPlaying { get { return m_Playing; } }
-        public float time { get { return m_Time; } }
 
         public void Play() { m_Playing = true; }
 
