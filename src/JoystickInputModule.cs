@@ -17,11 +17,7 @@ public class JoystickInputModule : InputModuleBase
 
     public override void Process()
     {
-        PointerEventData mouse = GetMousePointerEventData();
-        GameObject over = mouse.pointerCurrentRaycast.gameObject;
-        if (Input.GetMouseButtonDown(0) && MouseDownEvent != null) MouseDownEvent(InputState.Began, over);
-        ProcessMousePress(mouse);
-        if (Input.GetMouseButtonUp(0) && MouseDownEvent != null) MouseDownEvent(InputState.End, over);
+        ProcessMouse();
 
         SendUpdateEventToSelectedObject();
         InputDevice device = InputManager.ActiveDevice;
@@ -34,14 +30,5 @@ public class JoystickInputModule : InputModuleBase
         if (dir != MoveDirection.None) Move(dir);
         if (device.GetControl(InputControlType.Action1).WasPressed) SendSubmitEventToSelectedObject();
         if (CancelWasPressed) SendCancelEventToSelectedObject();
-    }
-
-    private void Move(MoveDirection dir)
-    {
-        lastSelectGameObject = EventSystem.currentSelectedGameObject;
-        if (MoveEvent != null) MoveEvent(InputState.Began, dir, lastSelectGameObject);
-        if (EventSystem.currentSelectedGameObject == null) EventSystem.SetSelectedGameObject(EventSystem.firstSelectedGameObject, GetBaseEventData());
-        else SendMoveEventToSelectedObject(dir);
-        if (MoveEvent != null) MoveEvent(InputState.End, dir, lastSelectGameObject);
     }
 }

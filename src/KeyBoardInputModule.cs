@@ -11,11 +11,7 @@ public class KeyBoardInputModule : InputModuleBase
 {
     public override void Process()
     {
-        PointerEventData mouse = GetMousePointerEventData();
-        GameObject over = mouse.pointerCurrentRaycast.gameObject;
-        if (Input.GetMouseButtonDown(0) && MouseDownEvent != null) MouseDownEvent(InputState.Began, over);
-        ProcessMousePress(mouse);
-        if (Input.GetMouseButtonUp(0) && MouseDownEvent != null) MouseDownEvent(InputState.End, over);
+        ProcessMouse();
 
         SendUpdateEventToSelectedObject();
         if (!EventSystem.sendNavigationEvents) return;
@@ -27,14 +23,5 @@ public class KeyBoardInputModule : InputModuleBase
         if (dir != MoveDirection.None) Move(dir);
         if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown((KeyCode)InControl.Key.PadEnter)) SendSubmitEventToSelectedObject();
         if (Input.GetKeyDown(KeyCode.Escape)) SendCancelEventToSelectedObject();
-    }
-
-    private void Move(MoveDirection dir)
-    {
-        lastSelectGameObject = EventSystem.currentSelectedGameObject;
-        if (MoveEvent != null) MoveEvent(InputState.Began, dir, lastSelectGameObject);
-        if (EventSystem.currentSelectedGameObject == null) EventSystem.SetSelectedGameObject(EventSystem.firstSelectedGameObject, GetBaseEventData());
-        else SendMoveEventToSelectedObject(dir);
-        if (MoveEvent != null) MoveEvent(InputState.End, dir, lastSelectGameObject);
     }
 }
