@@ -366,7 +366,7 @@ public class InputDeviceDetector : MonoBehaviour
         nextDeviceType = device;
     }
 
-    protected void Destroy()
+    protected void OnDestroy()
     {
         controllerDetector.OnLastInputTypeChanged -= ControllerDetector_OnLastInputTypeChanged;
         InputManager.OnActiveDeviceChanged -= InputManager_OnActiveDeviceChanged;

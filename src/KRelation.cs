@@ -38,6 +38,7 @@ public class KRelation : MonoBehaviour
 
     void Awake()
     {
+        rectTransform = GetComponent<RectTransform>();
     }
 
     void OnEnable()
@@ -84,6 +85,7 @@ public class KRelation : MonoBehaviour
 
         Vector2 targetPosition = GetPosition(r.targetPosition, r.target);
         Vector2 selfPosition = GetPosition(r.selfPosition, rectTransform);
+        rectTransform.anchoredPosition += targetPosition - selfPosition;
     }
 
     /// <summary>
@@ -94,14 +96,27 @@ public class KRelation : MonoBehaviour
         if (r.selfPosition == RelationPosition.Top)
         {
             Vector2 targetDimension = new Vector2(rectTransform.anchoredPosition.x, r.target.anchoredPosition.y + r.target.rect.max.y);
+            rectTransform.offsetMax += new Vector2(0, targetDimension.y - rectTransform.anchoredPosition.y - rectTransform.rect.max.y);
         }
         else if (r.selfPosition == RelationPosition.Bottom)
         {
             Vector2 targetDimension = new Vector2(rectTransform.anchoredPosition.x, r.target.anchoredPosition.y + r.target.rect.min.y);
+            rectTransform.offsetMin += new Vector2(0, targetDimension.y - rectTransform.anchoredPosition.y - rectTransform.rect.min.y);
         }
     }
 
     void Update()
     {
+        foreach (Relation r in relation)
+        {
+            if (r.type == RelationType.Position)
+            {
+                UpdatePosition(r);
+            }
+            else
+            {
+                UpdateExtension(r);
+            }
+        }
     }
 }

@@ -262,12 +262,27 @@ namespace Game.Tests
                 Screen.orientation = ScreenOrientation.LandscapeLeft;
             }
 
+            // KRelation: a rect whose Left meets the target's Right and whose Top meets its Bottom follows the
+            // target; an Extension Top relation stretches another rect up to the target's top.
+            RectTransform target = Rt("Target", null, 100, 40);
             RectTransform rt = Rt("Relation", null, 100, 40);
-            rt.anchoredPosition = new Vector2(10, 0);
-            var relation = rt.gameObject.AddComponent<KRelation>();
-            MethodInfo get = typeof(KRelation).GetMethod("GetPosition", BindingFlags.NonPublic | BindingFlags.Instance);
-            Assert.Equal(new Vector2(-40, 0), get.Invoke(relation, new object[] { KRelation.RelationPosition.Left, rt }));
-            Assert.Equal(new Vector2(60, 0), get.Invoke(relation, new object[] { KRelation.RelationPosition.Right, rt }));
+            RectTransform stretched = Rt("Stretched", null, 100, 40);
+            rt.gameObject.AddComponent<KRelation>().relation = new[]
+            {
+                new KRelation.Relation { type = KRelation.RelationType.Position, selfPosition = KRelation.RelationPosition.Left, targetPosition = KRelation.RelationPosition.Right, target = target },
+                new KRelation.Relation { type = KRelation.RelationType.Position, selfPosition = KRelation.RelationPosition.Top, targetPosition = KRelation.RelationPosition.Bottom, target = target },
+            };
+            stretched.gameObject.AddComponent<KRelation>().relation = new[]
+            {
+                new KRelation.Relation { type = KRelation.RelationType.Extension, selfPosition = KRelation.RelationPosition.Top, target = target },
+            };
+            target.anchoredPosition = new Vector2(10, 200);
+            EngineLoop.Frame();
+            Assert.Equal(new Vector2(110, 160), rt.anchoredPosition);
+            target.anchoredPosition = new Vector2(-30, 100);
+            EngineLoop.Frame();
+            Assert.Equal(new Vector2(70, 60), rt.anchoredPosition);
+            Assert.Equal((120f, -20f), (stretched.rect.yMax + stretched.anchoredPosition.y, stretched.rect.yMin + stretched.anchoredPosition.y));
 
             // KAutoScaleWithHeight shrinks a widget only on screens wider than 16:9 (after the notch).
             int width = Screen.width, height = Screen.height;
@@ -314,15 +329,32 @@ namespace Game.Tests
             pad.GetControl(InputControlType.Action1).SetPressed(false);
             Input.SetKey(KeyCode.W, true);
             EngineLoop.Frame();
+            Input.SetKey(KeyCode.W, false);
             Input.touchCount = 1;
             EngineLoop.Frame();
+            // the same key pressed again after touch
+            Input.touchCount = 0;
+            Input.SetKey(KeyCode.W, true);
+            EngineLoop.Frame();
             Assert.Equal(new[] { InputDeviceDetector.InputDeviceType.MouseKeyboard, InputDeviceDetector.InputDeviceType.Ps4Joystick,
-                InputDeviceDetector.InputDeviceType.MouseKeyboard, InputDeviceDetector.InputDeviceType.Touch }, seen);
+                InputDeviceDetector.InputDeviceType.MouseKeyboard, InputDeviceDetector.InputDeviceType.Touch, InputDeviceDetector.InputDeviceType.MouseKeyboard }, seen);
 
             InputManager.DetachDevice(pad);
             EngineLoop.Frame();
             Assert.Null(detector.JoystickDevice);
             Assert.Equal(0, detector.JoystickCount);
+
+            // a destroyed detector no longer takes up a key pressed after touch
+            Input.SetKey(KeyCode.W, false);
+            Input.touchCount = 1;
+            EngineLoop.Frame();
+            Input.touchCount = 0;
+            UnityEngine.Object.Destroy(detector);
+            EngineLoop.Frame();
+            Input.SetKey(KeyCode.W, true);
+            EngineLoop.Frame();
+            FieldInfo next = typeof(InputDeviceDetector).GetField("nextDeviceType", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.Equal(InputDeviceDetector.InputDeviceType.Touch, next.GetValue(detector));
         }
 
         static Button Control(string name, Transform parent, float x, float y)

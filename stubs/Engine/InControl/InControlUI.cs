@@ -106,7 +106,7 @@ namespace InControl
 
         public void RemoveBinding(BindingSource binding) { m_Bindings.Remove(binding); }
 
-        // The first held binding presses the action; a new kind of input is stamped with the tick.
+        // The first held binding presses the action and stamps its input kind with the tick.
         internal void Update(ulong tick, InputDevice device)
         {
             IsPressed = false;
@@ -114,11 +114,8 @@ namespace InControl
                 if (b.GetState(device))
                 {
                     IsPressed = true;
-                    if (LastInputType != b.BindingSourceType)
-                    {
-                        LastInputType = b.BindingSourceType;
-                        LastInputTypeChangedTick = tick;
-                    }
+                    LastInputType = b.BindingSourceType;
+                    LastInputTypeChangedTick = tick;
                     break;
                 }
         }
