@@ -20,14 +20,21 @@ namespace UnityEngine
         public Ping(string address)
         {
             ip = address;
-            m_Ping.SendPingAsync(address, timeoutMSec).ContinueWith(t =>
+            try
             {
-                if (t.IsCompletedSuccessfully && t.Result.Status == IPStatus.Success)
+                m_Ping.SendPingAsync(address, timeoutMSec).ContinueWith(t =>
                 {
-                    m_Time = (int)t.Result.RoundtripTime;
-                    m_Done = true;
-                }
-            });
+                    if (t.IsCompletedSuccessfully && t.Result.Status == IPStatus.Success)
+                    {
+                        m_Time = (int)t.Result.RoundtripTime;
+                        m_Done = true;
+                    }
+                });
+            }
+            catch (System.Exception)
+            {
+                // An address the echo cannot be sent to gets no reply.
+            }
         }
 
         public void DestroyPing()
