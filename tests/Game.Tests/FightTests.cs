@@ -44,10 +44,12 @@ namespace Game.Tests
         [Fact]
         public void ReplayReturnsResultOfRound()
         {
-            string json = Battle(Round(1000), Round(100, (1, 1, Press(GAMEKEY.D)), (13, 1, Press(GAMEKEY.J))));
+            //round 0: blue (hero 1002) swings a1 into a2 out of reach, gaining a2's action power
+            string json = Battle(Round(1000, (13, 2, Press(GAMEKEY.J)), (17, 2, Press(GAMEKEY.K))), Round(100, (1, 1, Press(GAMEKEY.D)), (13, 1, Press(GAMEKEY.J))));
 
             JsonData idle = JsonMapper.ToObject(GameManager.RunLogicWithIndex(json, 0));
             Assert.Equal((GameResultState.Drawgame, Fps.LOGIC * Fps.FIGHTDURATION), ((int)idle["grs"], (int)idle["ef"]));
+            Assert.Equal(20, (int)idle["blue"]["power"]);
 
             JsonData ko = JsonMapper.ToObject(GameManager.RunLogic(json));
             Assert.Equal((GameResultState.LeftWin, 1), ((int)ko["grs"], (int)ko["red"]["combo"]));
