@@ -96,12 +96,12 @@ public class KRelation : MonoBehaviour
         if (r.selfPosition == RelationPosition.Top)
         {
             Vector2 targetDimension = new Vector2(rectTransform.anchoredPosition.x, r.target.anchoredPosition.y + r.target.rect.max.y);
-            rectTransform.offsetMax += new Vector2(0, targetDimension.y - rectTransform.anchoredPosition.y - rectTransform.rect.max.y);
+            rectTransform.offsetMax += new Vector2(0, targetDimension.y - GetPosition(r.selfPosition, rectTransform).y);
         }
         else if (r.selfPosition == RelationPosition.Bottom)
         {
             Vector2 targetDimension = new Vector2(rectTransform.anchoredPosition.x, r.target.anchoredPosition.y + r.target.rect.min.y);
-            rectTransform.offsetMin += new Vector2(0, targetDimension.y - rectTransform.anchoredPosition.y - rectTransform.rect.min.y);
+            rectTransform.offsetMin += new Vector2(0, targetDimension.y - GetPosition(r.selfPosition, rectTransform).y);
         }
     }
 
