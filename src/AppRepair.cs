@@ -42,6 +42,7 @@ public class AppRepair : MonoBehaviour
             Button btn = buttonNode.GetComponent<Button>();
             if (null != btn)
             {
+                btn.onClick.RemoveListener(onClickRepair);
                 btn.onClick.AddListener(onClickRepair);
                 // The button starts disabled even with its listener attached; it stays unusable
                 // until something else sets interactable.
@@ -70,6 +71,20 @@ public class AppRepair : MonoBehaviour
             if (gameLaunch != null)
             {
                 gameLaunch.StartGameLaunch();
+            }
+        }
+    }
+
+    void OnEnable()
+    {
+        Transform buttonNode = this.gameObject.transform.Find("Button_Repair");
+        if (null != buttonNode)
+        {
+            Button btn = buttonNode.GetComponent<Button>();
+            if (null != btn)
+            {
+                btn.onClick.RemoveListener(onClickRepair);
+                btn.onClick.AddListener(onClickRepair);
             }
         }
     }

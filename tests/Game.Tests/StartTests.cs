@@ -112,6 +112,9 @@ namespace Game.Tests
             Assert.Equal("修復", saved.text);
             Assert.True(Directory.Exists(Application.persistentDataPath));
             saved.transform.parent.GetComponent<Button>().interactable = true;
+            //the panel hidden and shown again keeps its button working
+            saved.transform.parent.parent.gameObject.SetActive(false);
+            saved.transform.parent.parent.gameObject.SetActive(true);
             Click("修復");
             Assert.False(Directory.Exists(Application.persistentDataPath));
             Assert.True(EngineLoop.RunUntil(() => launch.GetComponent<InsideUpdater>() != first, 5));
