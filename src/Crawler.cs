@@ -86,8 +86,8 @@ public class Crawler : MonoSingleton<Crawler>
         {
             var web = AssetBundles.AssetBundleManager.Instance.RequestAssetFileAsyncByFullPath(imageUrl);
             yield return web;
-            // A failed or empty download restarts this coroutine for the same URL, so the callback
-            // runs only once the file exists.
+            // A failed or empty download is only logged, so the callback runs only once the file
+            // exists.
             if (!string.IsNullOrEmpty(web.text) && string.IsNullOrEmpty(web.error))
             {
                 GameUtility.SafeWriteAllBytes(AssetBundles.AssetBundleUtility.GetPersistentDataPath(path), web.bytes);
@@ -95,7 +95,7 @@ public class Crawler : MonoSingleton<Crawler>
             else
             {
 
-                StartCoroutine(SaveImage(imageUrl, dic, callback));
+                Debug.Log(web.error);
                 yield break;
             }
         }
