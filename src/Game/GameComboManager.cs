@@ -14,6 +14,7 @@ public class GameComboManager : GameManager
 
     private string strLastKeyBoardAct = "";
     private string strLastAct = "";
+    private int keyActComboStart;
 
     public string strName = "";
     public string strkey = "";
@@ -66,6 +67,10 @@ public class GameComboManager : GameManager
 
         if (defender.comboCount > 0)
         {
+            if (lsCombo.Count == 0)
+            {
+                keyActComboStart = lsKeyAct.Count;
+            }
             if (attacker.sActName != strLastAct && strLastAct != "")
             {
                 // When the first recorded action is airborne, an Up action or not key triggered,
@@ -154,10 +159,14 @@ public class GameComboManager : GameManager
             // lsKeyAct holds triples (previous action, its last actIndex, new action); the slice
             // from just after the first combo action's match to the last one's match becomes
             // strActChangeIndex.
-            int startIndex = lsKeyAct.IndexOf(firstKeyAct);
-            // Throws when no non-Up key action remains, and when endIndex is below 1.
-            int endIndex = lsKeyAct.LastIndexOf(keyActs[keyActs.Count - 1]);
-            if (lsKeyAct[endIndex] == lsKeyAct[endIndex - 1])
+            int startIndex = keyActComboStart > 0 ? lsKeyAct.LastIndexOf(firstKeyAct, keyActComboStart - 1) : -1;
+            if (startIndex > 0 && startIndex % 3 == 0 && lsKeyAct[startIndex - 1] == firstKeyAct)
+            {
+                startIndex--;
+            }
+            // endIndex stays -1 when no non-Up key action remains.
+            int endIndex = keyActs.Count > 0 ? lsKeyAct.LastIndexOf(keyActs[keyActs.Count - 1]) : -1;
+            if (endIndex > 0 && lsKeyAct[endIndex] == lsKeyAct[endIndex - 1])
             {
                 endIndex--;
             }
@@ -176,10 +185,13 @@ public class GameComboManager : GameManager
                 strNeedHit += (keyHits[i] ? "1" : "0") + ",";
             }
 
-            // Drops the trailing comma; each list holds at least one entry here.
-            strName = strName.Substring(0, strName.Length - 1);
-            strkey = strkey.Substring(0, strkey.Length - 1);
-            strNeedHit = strNeedHit.Substring(0, strNeedHit.Length - 1);
+            // Drops the trailing comma when at least one key action remains.
+            if (keyActs.Count > 0)
+            {
+                strName = strName.Substring(0, strName.Length - 1);
+                strkey = strkey.Substring(0, strkey.Length - 1);
+                strNeedHit = strNeedHit.Substring(0, strNeedHit.Length - 1);
+            }
             if (strActChangeIndex.Length > 0)
             {
                 strActChangeIndex = strActChangeIndex.Substring(0, strActChangeIndex.Length - 1);

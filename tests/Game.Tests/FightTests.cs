@@ -66,6 +66,10 @@ namespace Game.Tests
             Assert.Equal("J,K", combo.strkey);
             Assert.Equal("1,1", combo.strNeedHit);
             Assert.Equal("a1,10,a2", combo.strActChangeIndex);
+
+            //an a1 swung out of reach before walking in stays out of the combo's switches
+            combo = GameComboManager.RunComboLogic(Battle(Round(1000, (1, 1, Press(GAMEKEY.J)), (8, 1, Press(GAMEKEY.D)), (20, 1, Press(GAMEKEY.J)), (24, 1, Press(GAMEKEY.K)))));
+            Assert.Equal(("a1,a2", "a1,10,a2"), (combo.strName, combo.strActChangeIndex));
         }
 
         [Fact]
