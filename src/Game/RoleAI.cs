@@ -248,6 +248,7 @@ namespace Game
                         if (!dic.TryGetValue(id, out item))
                         {
                             Fps.Log("caonima");
+                            return null;
                         };
                     }
                     else
@@ -256,6 +257,7 @@ namespace Game
                         if (!dic.TryGetValue(id, out item))
                         {
                             Fps.Log("caonima");
+                            return null;
                         };
                     }
                 }
@@ -755,7 +757,7 @@ namespace Game
                     if (AIActionType > i)
                     {
                         AILeafResult result = GetAIAction(gameData, objData, tree.dicTree, tree.treeStartIndex);
-                        if (result.judgeDoType != (int)AILeafResultType.DoNothing)
+                        if (result != null && result.judgeDoType != (int)AILeafResultType.DoNothing)
                         {
                             if (AIDoAction(result, gameData, objData))
                             {
@@ -1678,7 +1680,8 @@ namespace Game
                 {
                     atkIndex = lsGameRect.Count;
                 }
-                lsGameRect.Add(new AIGameRect(lastFrameData.rcBody, lastFrameData.state));
+                lsGameRect.Add(new AIGameRect(GameMath.FlipXLocalGameRect(new GamePos(objPropery1.pos.x, objPropery1.pos.y < 0 ? 0 : objPropery1.pos.y),
+                    lastFrameData.rcBody, objData.gameObjPropery.isFlipX), lastFrameData.state));
             }
             int index = curIndex + 1;
             int protect = 0;
