@@ -56,8 +56,8 @@ public class InsideUpdater : MonoBehaviour
         yield return GetServerUrl();
 
         // updater is null when the launch prefab failed to load, and then the update check never
-        // starts.
-        if(updater != null)
+        // starts. It is also skipped while LOGIN_URL is empty.
+        if(updater != null && !string.IsNullOrEmpty(Setting.LOGIN_URL))
         {
             updater.StartCheckUpdate();
         }
@@ -256,15 +256,23 @@ public class InsideUpdater : MonoBehaviour
 
     private void OnReGet()
     {
-        // Only the server-address counter is reset, and the retry always asks for the server
-        // address, even when the region list was the request that failed.
+        // Both counters are reset. While no platform is chosen the region list is fetched again,
+        // and that fetch ends by asking for the server address.
         nGetPassportTimes = 0;
+        nGetHallListTimes = 0;
         StartCoroutine(ReGetServerUrl());
     }
 
     private IEnumerator ReGetServerUrl()
     {
-        yield return GetServerUrl();
+        if (Setting.SERVER_PLAT_TYPE == 0)
+        {
+            yield return GetHallList();
+        }
+        else
+        {
+            yield return GetServerUrl();
+        }
 
         // The update check is skipped while LOGIN_URL is empty.
         if (updater != null && !string.IsNullOrEmpty(Setting.LOGIN_URL))

@@ -74,13 +74,26 @@ namespace Game.Tests
         [Fact]
         public void OfflineDialogRetriesOrEntersSingleMode()
         {
-            Environment.SetEnvironmentVariable("PASSPORT_URL", ClosedPort());
+            string url = ClosedPort();
+            Environment.SetEnvironmentVariable("PASSPORT_URL", url);
             Launch();
             EngineLoop.Frame();
             XLua.LuaEnv first = XLuaManager.Instance.GetLuaEnv();
-            Assert.True(EngineLoop.RunUntil(() => Dialog() && XLuaManager.Instance.GetLuaEnv() != first, 20));
+            Assert.True(EngineLoop.RunUntil(Dialog, 20));
+            //no update check without a login address
+            EngineLoop.RunUntil(() => false, 0.5f);
+            Assert.Same(first, XLuaManager.Instance.GetLuaEnv());
             Click("重试");
             Assert.False(Dialog());
+            Assert.True(EngineLoop.RunUntil(Dialog, 20));
+            //with the passport back, a retry fetches the region list again
+            using (var passport = new PassportServer())
+            {
+                passport.Start(new Uri(url).Port);
+                Click("重试");
+                Assert.True(EngineLoop.RunUntil(() => Find("Europe") != null, 10));
+            }
+            Click("Europe");
             Assert.True(EngineLoop.RunUntil(Dialog, 20));
             Click("单机模式");
             Assert.True(XLuaManager.Instance.GetLuaEnv().Global.GetInPath<bool>("CSharpCallLua.singleMode"));
