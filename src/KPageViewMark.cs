@@ -42,7 +42,8 @@ public class KPageViewMark : MonoBehaviour
         // view fires OnInit, or no dots are built.
         pageView.OnInit = (count) =>
         {
-            Init(count);
+            if (this != null)
+                Init(count);
         };
         //配置页签变换
         pageView.AddPageChangedEvent(OnScrollPageChanged);
