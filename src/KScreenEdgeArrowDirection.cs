@@ -15,16 +15,15 @@ public class KScreenEdgeArrowDirection : MonoBehaviour
     public Camera uiCamera;
 
     /// <summary>
-    /// Overrides both inspector cameras with the "UIRoot/UICamera" object when it exists. The
-    /// target is then projected through that same camera.
+    /// Overrides the inspector uiCamera with the "UIRoot/UICamera" object when it exists. The
+    /// target is still projected through the scene camera.
     /// </summary>
     void Start()
     {
         GameObject cameraGo = GameObject.Find("UIRoot/UICamera");
         if (cameraGo != null)
         {
-            camera = cameraGo.GetComponent<Camera>();
-            uiCamera = camera;
+            uiCamera = cameraGo.GetComponent<Camera>();
         }
     }
     /// <summary>
@@ -47,6 +46,17 @@ public class KScreenEdgeArrowDirection : MonoBehaviour
             || directionTargetArrow == null) { return; }
 
         Vector3 point = camera.WorldToScreenPoint(directionTarget.transform.position);
+        if (point.z < 0 && !camera.orthographic)
+        {
+            // Behind a perspective camera: mirror about the screen centre and push the point off screen.
+            float depth = -point.z;
+            Vector3 center = new Vector3(Screen.width * 0.5f, Screen.height * 0.5f, 0);
+            Vector3 offset = center - new Vector3(point.x, point.y, 0);
+            if (offset == Vector3.zero) { offset = Vector3.down; }
+            float scale = Mathf.Max(Mathf.Abs(offset.x) / center.x, Mathf.Abs(offset.y) / center.y);
+            point = center + offset * (2f / scale);
+            point.z = depth;
+        }
 
         // The arrow shows only while the target projects outside the screen rectangle.
         if (point.x < 0 || point.x > Screen.width || point.y < 0 || point.y > Screen.height)

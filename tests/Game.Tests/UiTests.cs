@@ -225,6 +225,9 @@ namespace Game.Tests
             cam.orthographic = true;
             cam.transform.position = new Vector3(0, 0, -10);
             var edge = new GameObject("Edge").AddComponent<KScreenEdgeArrowDirection>();
+            edge.camera = new GameObject("SceneCamera").AddComponent<Camera>();
+            edge.camera.fieldOfView = 90;
+            edge.camera.transform.position = new Vector3(0, 0, -10);
             edge.directionTarget = new GameObject("Target");
             edge.directionTargetArrow = Rt("Arrow", null, 40, 60).gameObject;
 
@@ -237,6 +240,17 @@ namespace Game.Tests
             edge.directionTarget.transform.position = new Vector3(0, -20, 0);
             EngineLoop.Frame();
             Assert.Equal(270f, (edge.directionTargetArrow.transform.eulerAngles.z + 360f) % 360f, 3);
+
+            //seen by the scene camera, outside the UI camera's view
+            edge.directionTarget.transform.position = new Vector3(12, 0, 0);
+            EngineLoop.Frame();
+            Assert.False(edge.directionTargetArrow.activeSelf);
+
+            //behind the scene camera, to its right
+            edge.directionTarget.transform.position = new Vector3(5, 0, -20);
+            EngineLoop.Frame();
+            Assert.True(edge.directionTargetArrow.activeSelf);
+            Assert.Equal(0f, edge.directionTargetArrow.transform.eulerAngles.z, 3);
 
             edge.directionTarget.transform.position = Vector3.zero;
             EngineLoop.Frame();
