@@ -28,6 +28,7 @@ public class KcpPing
         _userId = userId;
         pingCompleteCBK = callBack;
         pingData = new PingData(_ip, _ip);
+        nPingTimes = 0;
         if (client != null)
             client.SelfDisconnect();
 
