@@ -139,7 +139,7 @@ namespace Networks
             {
                 return 1;
             }
-            byte[] data = CustomDataStruct.StreamBufferPool.GetBuffer(2048);
+            byte[] data = CustomDataStruct.StreamBufferPool.GetBuffer(len);
             Marshal.Copy(buf, data, 0, len);
             s_transporter.SendMessage(data);
             return 1;
