@@ -51,7 +51,7 @@ public class PingManager : MonoSingleton<PingManager>
     }
 
     /// <summary>
-    /// A new call replaces _callBack and _strJson even if an earlier StartPing is still running.
+    /// A new call replaces _callBack and _strJson; a StartPing already running keeps its own.
     /// </summary>
     public void Ping(string strJson, System.Action<string> callBack, int nPingTimes = 1)
     {
@@ -113,6 +113,9 @@ public class PingManager : MonoSingleton<PingManager>
     /// </summary>
     public IEnumerator StartPing()
     {
+        System.Action<string> callBack = _callBack;
+        int pingTimes = _pingTimes;
+        List<PingResultItemData> pingResultList = new List<PingResultItemData>();
         JsonData data = JsonMapper.ToObject(_strJson);
         for (int i = 0; i < data.Count; i++)
         {
@@ -127,7 +130,7 @@ public class PingManager : MonoSingleton<PingManager>
                 pingObjects[data[i]["name"].ToString()] = pData;
             }
             
-            for (int j = 0; j < _pingTimes; j++)
+            for (int j = 0; j < pingTimes; j++)
             {
                 yield return pData.Ping();
             }
@@ -156,8 +159,8 @@ public class PingManager : MonoSingleton<PingManager>
         }
 
         string strResult = jsonData.ToJson();
-        if (_callBack != null)
-            _callBack(strResult);
+        if (callBack != null)
+            callBack(strResult);
         _callBack = null;
 
         pingResultList.Clear();
