@@ -8,6 +8,7 @@ namespace Pomelo.DotNetClient
     public class PomeloClientTcp : PomeloClient
     {
         private bool mIsSocketConnected = false;
+        private volatile bool mRetryNextAddress = false;
         private Action mCallBack;
 
         /// <summary>
@@ -62,7 +63,7 @@ namespace Pomelo.DotNetClient
                 try
                 {
                     // Complete the connection.
-                    socket.EndConnect(result);
+                    ((Socket)result.AsyncState).EndConnect(result);
 
                     mIsSocketConnected = true;
                 }
@@ -75,7 +76,7 @@ namespace Pomelo.DotNetClient
                         // Each failure moves to the next resolved address. Only the last address
                         // failing reports ERROR.
                         m_nCurrentAddress += 1;
-                        initClient(host, this.port, mIsTcpEncpry, mCallBack);
+                        mRetryNextAddress = true;
                         return;
                     }
                     // A TIMEOUT already reported is kept instead of being replaced by ERROR.
@@ -86,12 +87,21 @@ namespace Pomelo.DotNetClient
                     Dispose();
                     Logger.LogError(Logger.LogType.NetError, false, string.Format("Exception:{0}, host:{1}, port{2}", e.ToString(), host, port));
                 }
+                catch (ObjectDisposedException)
+                {
+                    // The socket was closed before the connect completed.
+                }
             }, socket);
         }
 
         public override void update(float time)
         {
             base.update(time);
+            if (mRetryNextAddress)
+            {
+                mRetryNextAddress = false;
+                initClient(host, this.port, mIsTcpEncpry, mCallBack);
+            }
             if (mIsSocketConnected)
             {
                 // The flag is cleared first so the handshake starts once per successful connect.
