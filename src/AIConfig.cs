@@ -194,7 +194,7 @@ public class AIArgs
         int result = 0;
         if (int.TryParse(path, out result))
         {
-            CaculateAIArg(this, int.Parse(path));
+            CaculateAIArg(this, result);
         }
     }
     #endregion

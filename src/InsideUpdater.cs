@@ -299,7 +299,6 @@ public class InsideUpdater : MonoBehaviour
                     string strName = STUtils.GetChannelName();
                     if (((IDictionary)jsonObject).Contains(strName))
                     {
-                        string intd = jsonObject[strName].ToString();
                         long channelId = Convert.ToInt64(jsonObject[strName].ToString());
                         GameChannel.ChannelManager.instance.channelId = channelId;
                     }
@@ -353,7 +352,6 @@ public class InsideUpdater : MonoBehaviour
 
     private GameObject InstantiateGameObject(GameObject prefab)
     {
-        var beginTime = System.DateTime.Now;
         var go = GameObject.Instantiate(prefab) as GameObject;
 
         // "UIRoot/LuanchLayer" must exist and be active, because GameObject.Find returns null
@@ -374,7 +372,6 @@ public class InsideUpdater : MonoBehaviour
 
     IEnumerator InitNoticeTipPrefab()
     {
-        var beginTime = System.DateTime.Now;
         var loader = AssetBundleManager.Instance.LoadAssetAsync(noticeTipPrefabPath, typeof(GameObject));
         yield return loader;
         noticeTipPrefab = loader.asset as GameObject;
@@ -394,7 +391,6 @@ public class InsideUpdater : MonoBehaviour
 
     IEnumerator InitLaunchPrefab()
     {
-        var beginTime = System.DateTime.Now;
         var loader = AssetBundleManager.Instance.LoadAssetAsync(launchPrefabPath, typeof(GameObject));
         yield return loader;
         launchPrefab = loader.asset as GameObject;

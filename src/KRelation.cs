@@ -81,8 +81,6 @@ public class KRelation : MonoBehaviour
 
     void UpdatePosition(Relation r)
     {
-        Vector2 offset = r.targetPositionInSelfParent - rectTransform.anchoredPosition;
-
         Vector2 targetPosition = GetPosition(r.targetPosition, r.target);
         Vector2 selfPosition = GetPosition(r.selfPosition, rectTransform);
         rectTransform.anchoredPosition += targetPosition - selfPosition;

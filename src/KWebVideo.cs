@@ -8,8 +8,6 @@ public class KWebVideo : KWebView
 {
     Vector2 GetSize()
     {
-        RectTransform tmp = this.gameObject.GetComponent<RectTransform>();
-        float scale = Screen.width / 1280f;
         return new Vector2(240,160);
     }
 

@@ -23,7 +23,6 @@ public class LTouchAnimateView : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0))
         {
-            var mousePos = Input.mousePosition;
             if (null != onClickHandler)
             {
                 Vector2 pos=Vector2.one;

@@ -27,7 +27,7 @@ public class HttpHelper
     {
         HttpWebRequest httpWebRequest = WebRequest.Create(url) as HttpWebRequest;
         //这种方式会连接
-        IAsyncResult result = httpWebRequest.BeginGetResponse(ResponseCallback, httpWebRequest);//异步返回响应
+        httpWebRequest.BeginGetResponse(ResponseCallback, httpWebRequest);//异步返回响应
     }
 
     private void ResponseCallback(IAsyncResult ar)

@@ -286,7 +286,7 @@ public class PingData
         STDebug("发送内容：" + strSendValue);
         isSendData = false;
         // The request is fired and never awaited, so any result or error is ignored.
-        WWW www = new WWW(strSendValue);
+        new WWW(strSendValue);
         strSendValue = "0";
     }
 

@@ -139,7 +139,6 @@ public class GameComboManager : GameManager
 
             List<string> keyActs = new List<string>();
             List<bool> keyHits = new List<bool>();
-            List<int> keyIndexes = new List<int>();
             string firstKeyAct = "";
             for (int i = 0; i < lsCombo.Count; i++)
             {
@@ -152,7 +151,6 @@ public class GameComboManager : GameManager
                 {
                     keyActs.Add(lsCombo[i]);
                     keyHits.Add(lsComboHit[i]);
-                    keyIndexes.Add(lsActChangeIndex[i]);
                 }
             }
 
@@ -199,7 +197,6 @@ public class GameComboManager : GameManager
 
             lsCombo.Clear();
             lsComboHit.Clear();
-            keyIndexes.Clear();
         }
 
         //记录按键动作的切换

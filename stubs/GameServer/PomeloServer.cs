@@ -504,8 +504,7 @@ namespace GameServer
                     if (released)
                         return;
                     kcp.istkcp_update(handle, now);
-                    int size;
-                    while ((size = kcp.istkcp_peeksize(handle)) > 0)
+                    while (kcp.istkcp_peeksize(handle) > 0)
                         Receive(buffer, kcp.istkcp_recv(handle, buffer, buffer.Length));
                 }
             }

@@ -27,7 +27,7 @@ namespace UnityEngine.UI
 
         internal static float Hidden(RectTransform content, RectTransform view, int axis)
         {
-            Extents(content, view, axis, out float contentMin, out float viewMin, out float hidden);
+            Extents(content, view, axis, out _, out _, out float hidden);
             return hidden;
         }
 
