@@ -735,13 +735,11 @@ namespace Game
 
                 if (gameObjFrameData.moveTypeX != "")
                 {
-                    List<string> args = gameObjFrameData.lsArgsX;
-                    CreateInitMoveTypeFactory.InitMoveXTypeAndFun(gameObjFrameData.moveTypeX, gameObjPropery, args);
+                    CreateInitMoveTypeFactory.InitMoveXTypeAndFun(gameObjFrameData.moveTypeX, gameObjPropery, gameObjFrameData.lsArgsX);
                 }
                 if (gameObjFrameData.moveTypeY != "")
                 {
-                    List<string> args = gameObjFrameData.lsArgsY;
-                    CreateInitMoveTypeFactory.InitMoveYTypeAndFun(gameObjFrameData.moveTypeY, gameObjPropery, args);
+                    CreateInitMoveTypeFactory.InitMoveYTypeAndFun(gameObjFrameData.moveTypeY, gameObjPropery, gameObjFrameData.lsArgsY);
                 }
 
                 // Frame body offsets add to the movement already set this tick, including any utk
@@ -1108,8 +1106,7 @@ namespace Game
         /// </summary>
         public bool InAir()
         {
-            bool b = gameObjPropery.pos.y > CollideUtil.Ground(gameObjFrameData.ground) || gameObjPropery.bFallDown;
-            return b;
+            return gameObjPropery.pos.y > CollideUtil.Ground(gameObjFrameData.ground) || gameObjPropery.bFallDown;
         }
 
         public bool IsAttackAct(string strAct)

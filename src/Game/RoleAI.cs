@@ -1699,13 +1699,11 @@ namespace Game
                 GameObjFrameData.DecodeJsonData(lastFrameData, frame);
                 if (frame.moveTypeX != "")
                 {
-                    List<string> lsArgsX = frame.lsArgsX;
-                    CreateInitMoveTypeFactory.InitMoveXTypeAndFun(frame.moveTypeX, objPropery1, lsArgsX);
+                    CreateInitMoveTypeFactory.InitMoveXTypeAndFun(frame.moveTypeX, objPropery1, frame.lsArgsX);
                 }
                 if (frame.moveTypeY != "")
                 {
-                    List<string> lsArgsY = frame.lsArgsY;
-                    CreateInitMoveTypeFactory.InitMoveYTypeAndFun(frame.moveTypeY, objPropery1, lsArgsY);
+                    CreateInitMoveTypeFactory.InitMoveYTypeAndFun(frame.moveTypeY, objPropery1, frame.lsArgsY);
                 }
                 bodyPos = new GamePos(frame.bodyX, frame.bodyY);
                 if (objPropery1.sMoveXType != "")
@@ -1792,15 +1790,13 @@ namespace Game
                 GameObjFrameData frame = info.getFrameIndex(i);
                 if (frame.moveTypeX != "")
                 {
-                    List<string> lsArgsX = frame.lsArgsX;
                     //如果是自定义运动曲线,则会返回默认值等待下一帧的曲线增量
-                    CreateInitMoveTypeFactory.InitMoveXTypeAndFun(frame.moveTypeX, objPropery1, lsArgsX);
+                    CreateInitMoveTypeFactory.InitMoveXTypeAndFun(frame.moveTypeX, objPropery1, frame.lsArgsX);
                 }
                 if (frame.moveTypeY != "")
                 {
-                    List<string> lsArgsY = frame.lsArgsY;
                     //如果是自定义运动曲线,则会返回默认值等待下一帧的曲线增量
-                    CreateInitMoveTypeFactory.InitMoveYTypeAndFun(frame.moveTypeY, objPropery1, lsArgsY);
+                    CreateInitMoveTypeFactory.InitMoveYTypeAndFun(frame.moveTypeY, objPropery1, frame.lsArgsY);
                 }
                 if (objPropery1.sMoveXType != "")
                 {
@@ -1852,15 +1848,13 @@ namespace Game
                 GameObjFrameData frame = info.getFrameIndex(i);
                 if (frame.moveTypeX != "")
                 {
-                    List<string> lsArgsX = frame.lsArgsX;
                     //如果是自定义运动曲线,则会返回默认值等待下一帧的曲线增量
-                    CreateInitMoveTypeFactory.InitMoveXTypeAndFun(frame.moveTypeX, objPropery1, lsArgsX);
+                    CreateInitMoveTypeFactory.InitMoveXTypeAndFun(frame.moveTypeX, objPropery1, frame.lsArgsX);
                 }
                 if (frame.moveTypeY != "")
                 {
-                    List<string> lsArgsY = frame.lsArgsY;
                     //如果是自定义运动曲线,则会返回默认值等待下一帧的曲线增量
-                    CreateInitMoveTypeFactory.InitMoveYTypeAndFun(frame.moveTypeY, objPropery1, lsArgsY);
+                    CreateInitMoveTypeFactory.InitMoveYTypeAndFun(frame.moveTypeY, objPropery1, frame.lsArgsY);
                 }
                 if (objPropery1.sMoveXType != "")
                 {

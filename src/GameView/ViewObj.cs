@@ -128,10 +128,9 @@ namespace GameView
 		{
 			if (nextDepth != depth)
 			{
-				Transform[] array = gameTransforms;
-				foreach (Transform transform in array)
+				foreach (Transform child in gameTransforms)
 				{
-					transform.gameObject.layer = nextDepth;
+					child.gameObject.layer = nextDepth;
 				}
 			}
 			depth = nextDepth;
