@@ -352,7 +352,7 @@ public class InsideUpdater : MonoBehaviour
 
     private GameObject InstantiateGameObject(GameObject prefab)
     {
-        var go = GameObject.Instantiate(prefab) as GameObject;
+        var go = GameObject.Instantiate(prefab);
 
         // "UIRoot/LuanchLayer" must exist and be active, because GameObject.Find returns null
         // otherwise and .transform then throws.

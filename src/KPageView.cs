@@ -162,14 +162,14 @@ public class KPageView : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
         usedList[page].transform.localScale = new Vector3(1f, 1f, 1f);
         //要滚动的长度
         float h = oringinGo.GetComponent<RectTransform>().rect.width * usedList.Count
-            + ((HorizontalOrVerticalLayoutGroup)rect.content.GetComponent<HorizontalLayoutGroup>()).spacing * (usedList.Count - 1)
+            + rect.content.GetComponent<HorizontalLayoutGroup>().spacing * (usedList.Count - 1)
             - GetComponent<RectTransform>().rect.width;
 
         posList.Add(0);
         for (int i = 1; i < pageCount - 1; i++)
         {
             //数组记录的是滚动条的位置数值
-            posList.Add((oringinGo.GetComponent<RectTransform>().rect.width + ((HorizontalOrVerticalLayoutGroup)rect.content.GetComponent<HorizontalLayoutGroup>()).spacing) * i / h);
+            posList.Add((oringinGo.GetComponent<RectTransform>().rect.width + rect.content.GetComponent<HorizontalLayoutGroup>().spacing) * i / h);
         }
         // posList ends with one entry per page, from 0 to 1. A single page gives only [0].
         if (pageCount > 1)

@@ -91,7 +91,7 @@ public class HttpHelper
             nDownLength += nReadSize;
             if (downLoadGameProgress != null)
             {
-                downLoadGameProgress((float)(nDownLength / (float)nFileLength));
+                downLoadGameProgress(nDownLength / (float)nFileLength);
             }
 
             //将获取的字符串写入输出流

@@ -332,7 +332,7 @@ namespace Game
                 case (int)AILeafResultType.DoGoneg:
                     // Locks self for a single frame without pressing anything.
                     comandStartFrame = (int)self.gameObjPropery.curFrameCount;
-                    comandEndFrame = (int)comandStartFrame + 1;
+                    comandEndFrame = comandStartFrame + 1;
                     return true;
                 case (int)AILeafResultType.DoComand:
                     {
@@ -341,11 +341,11 @@ namespace Game
                         {
                             // The key is held in the direction that matches the side-dependent
                             // forward mapping used by AIGo, for iArg frames.
-                            tempKeyData |= (uint)((int)KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(1) * 2));
+                            tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(1) * 2));
                         }
                         else
                         {
-                            tempKeyData |= (uint)((int)KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(0) * 2));
+                            tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(0) * 2));
                         }
                         comandStartFrame = (int)self.gameObjPropery.curFrameCount;
                         comandEndFrame = comandStartFrame + judgeItem.iArg;
@@ -1182,13 +1182,13 @@ namespace Game
             {
                 comandEndFrame = (int)self.gameObjPropery.curFrameCount + 5;
             }
-            uint tempKeyData = (uint)0;
-            uint lastKeyData = (uint)0;
+            uint tempKeyData = 0;
+            uint lastKeyData = 0;
             if (mechineitem.iFun == KeyFun.Up)
             {
                 // Keys are packed two bits per key, shifted by the key's position in lsGameKey
                 // times 2. For example, the key at position 3 occupies bits 6–7.
-                tempKeyData |= (uint)((int)KeyState.Up << (KeyBoardUtil.instance.lsGameKey.IndexOf(mechineitem.lsKey[0]) * 2));
+                tempKeyData |= (uint)(KeyState.Up << (KeyBoardUtil.instance.lsGameKey.IndexOf(mechineitem.lsKey[0]) * 2));
                 addInputData(self, currentFrame, tempKeyData);
                 return;
             }
@@ -1216,18 +1216,15 @@ namespace Game
                     }
                     else
                     {
-                        uint tempKeyData1 = (uint)0;
-                        tempKeyData1 = (uint)((int)KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(nKey) * 2));
+                        uint tempKeyData1 = (uint)(KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(nKey) * 2));
                         addInputData(self, currentFrame, tempKeyData1);
-                        tempKeyData1 = (uint)0;
-                        tempKeyData1 = (uint)((int)KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(nKey) * 2));
+                        tempKeyData1 = (uint)(KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(nKey) * 2));
                         addInputData(self, currentFrame + 1, tempKeyData1);
                     }
                 }
                 else if (mechineitem.iFun == KeyFun.SericeKey)
                 {
-                    uint tempKeyData1 = (uint)0;
-                    tempKeyData1 = (uint)((int)KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(nKey) * 2));
+                    uint tempKeyData1 = (uint)(KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(nKey) * 2));
                     // A sequence of n keys is placed on frames currentFrame-n+1 through
                     // currentFrame, one per frame. For 3 keys that is cf-2, cf-1 and cf. The long
                     // cast keeps the negative offset from wrapping before it is added.
@@ -1240,12 +1237,12 @@ namespace Game
                     // (Down). lastKeyData keeps the held-only state.
                     if (j != (mechineitem.lsKey.Count - 1))
                     {
-                        tempKeyData |= (uint)((int)KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(nKey) * 2));
+                        tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(nKey) * 2));
                     }
                     else
                     {
                         lastKeyData = tempKeyData;
-                        tempKeyData |= (uint)((int)KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(nKey) * 2));
+                        tempKeyData |= (uint)(KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(nKey) * 2));
                     }
                 }
             }
@@ -1255,7 +1252,7 @@ namespace Game
                 {
                     // Crouch is a held press of key 3. It is not re-sent if the same state was the
                     // last input.
-                    tempKeyData = (uint)((int)KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(3) * 2));
+                    tempKeyData = (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(3) * 2));
                     if (lastframeKeyData != tempKeyData)
                         addInputData(self, currentFrame, tempKeyData);
                 }
@@ -1353,27 +1350,27 @@ namespace Game
                     return true;
                 }
             }
-            uint tempKeyData = (uint)0;
+            uint tempKeyData = 0;
             if (self.gameObjPropery.isRightSideByEnemy)
             {
                 if (bForward)
                 {
-                    tempKeyData |= (uint)((int)KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(1) * 2));
+                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(1) * 2));
                 }
                 else
                 {
-                    tempKeyData |= (uint)((int)KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(0) * 2));
+                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(0) * 2));
                 }
             }
             else
             {
                 if (bForward)
                 {
-                    tempKeyData |= (uint)((int)KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(0) * 2));
+                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(0) * 2));
                 }
                 else
                 {
-                    tempKeyData |= (uint)((int)KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(1) * 2));
+                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(1) * 2));
                 }
             }
             comandStartFrame = (int)self.gameObjPropery.curFrameCount;
@@ -1393,7 +1390,7 @@ namespace Game
         }
         public bool AIStand(GameObjData self, GameData gameData)
         {
-            uint tempKeyData = (uint)0;
+            uint tempKeyData = 0;
             comandStartFrame = (int)self.gameObjPropery.curFrameCount;
             comandEndFrame = (int)((long)self.gameObjPropery.curFrameCount + UnityEngine.Random.Range(20, 40));
             addInputData(self, currentFrame, tempKeyData);
@@ -1417,11 +1414,9 @@ namespace Game
                     nindex = 0;
                 }
             }
-            uint tempKeyData = (uint)0;
-            tempKeyData = (uint)((int)KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(nindex) * 2));
+            uint tempKeyData = (uint)(KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(nindex) * 2));
             addInputData(self, currentFrame, tempKeyData);
-            tempKeyData = (uint)0;
-            tempKeyData = (uint)((int)KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(nindex) * 2));
+            tempKeyData = (uint)(KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(nindex) * 2));
             addInputData(self, currentFrame + 1, tempKeyData);
             comandStartFrame = (int)self.gameObjPropery.curFrameCount;
             comandEndFrame = (int)self.gameObjPropery.curFrameCount + 30;
@@ -1444,26 +1439,26 @@ namespace Game
             {
                 return false;
             }
-            uint tempKeyData = (uint)0;
+            uint tempKeyData = 0;
             // For attacks that cannot be guarded, key 4 is pressed. Low attacks use key 3.
             // Everything else holds the key pointing away from the enemy.
             if (!info.bCanDefence)
             {
-                tempKeyData |= (uint)((int)KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(4) * 2));
+                tempKeyData |= (uint)(KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(4) * 2));
             }
             else if (info.atkRangeState == AtkRangeState.Down)
             {
-                tempKeyData |= (uint)((int)KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(3) * 2));
+                tempKeyData |= (uint)(KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(3) * 2));
             }
             else
             {
                 if (self.gameObjPropery.isRightSideByEnemy)
                 {
-                    tempKeyData |= (uint)((int)KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(0) * 2));
+                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(0) * 2));
                 }
                 else
                 {
-                    tempKeyData |= (uint)((int)KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(1) * 2));
+                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(1) * 2));
                 }
             }
             comandStartFrame = (int)self.gameObjPropery.curFrameCount;
@@ -1874,7 +1869,7 @@ namespace Game
                 {
                     hitState = frame.hitState;
                 }
-                if ((int)hitState != (int)HitState.HitNone && hitState != HitState.UnDefine
+                if (hitState != HitState.HitNone && hitState != HitState.UnDefine
                     && lsRcHitBody != null)
                 {
                     // The enemy's box is sampled at the frame when this attack frame would play:

@@ -137,15 +137,15 @@ namespace Game
             JsonData baseJsonConfig = JsonMapper.ToObject(strBaseConfig);
             // Config row "2" holds "count;times" pairs joined by "|", such as "1;3|2;5" giving
             // {1:3, 2:5}. A repeated count throws.
-            string[] strAttackTimeArray = ((string)(baseJsonConfig["2"]["value"]).ToString()).Split('|');
+            string[] strAttackTimeArray = baseJsonConfig["2"]["value"].ToString().Split('|');
             foreach (string strTimeItem in strAttackTimeArray)
             {
                 string[] strdiv = strTimeItem.Split(';');
                 dicAtkTimes.Add(int.Parse(strdiv[0]), int.Parse(strdiv[1]));
             }
-            beHitPower = int.Parse((string)(baseJsonConfig["3"]["value"]).ToString());
-            dmgPower = int.Parse((string)(baseJsonConfig["4"]["value"]).ToString());
-            comboReduce = int.Parse((string)(baseJsonConfig["24"]["value"]).ToString());
+            beHitPower = int.Parse(baseJsonConfig["3"]["value"].ToString());
+            dmgPower = int.Parse(baseJsonConfig["4"]["value"].ToString());
+            comboReduce = int.Parse(baseJsonConfig["24"]["value"].ToString());
             version = int.Parse(Fps.LoadJsonStr("battlever/battle_version.json"));
             dicHeroData = JsonMapper.ToObject<Dictionary<string, HeroData>>(strhero);
 
@@ -458,7 +458,7 @@ namespace Game
             {
                 if (((IDictionary)templeJsonData["mechinestate"]).Contains("attackAct"))
                 {
-                    string[] strArray = ((string)(templeJsonData["mechinestate"]["attackAct"]).ToString()).Split(',');
+                    string[] strArray = templeJsonData["mechinestate"]["attackAct"].ToString().Split(',');
                     for (int i = 0; i < strArray.Length; ++i)
                     {
                         if (dicAtkActs.ContainsKey(strArray[i]) == false)
@@ -469,7 +469,7 @@ namespace Game
                 }
                 if (((IDictionary)templeJsonData["mechinestate"]).Contains("allAct"))
                 {
-                    string[] strArray = ((string)(templeJsonData["mechinestate"]["allAct"]).ToString()).Split(',');
+                    string[] strArray = templeJsonData["mechinestate"]["allAct"].ToString().Split(',');
                     for (int i = 0; i < strArray.Length; ++i)
                     {
                         if (dicAllActs.ContainsKey(strArray[i]) == false)
@@ -482,7 +482,7 @@ namespace Game
                 }
                 if (((IDictionary)templeJsonData["mechinestate"]).Contains("hitbackAct"))
                 {
-                    string[] strArray = ((string)(templeJsonData["mechinestate"]["hitbackAct"]).ToString()).Split(',');
+                    string[] strArray = templeJsonData["mechinestate"]["hitbackAct"].ToString().Split(',');
                     for (int i = 0; i < strArray.Length; ++i)
                     {
                         if (dicHitBackActs.ContainsKey(strArray[i]) == false)
@@ -500,7 +500,7 @@ namespace Game
             }
 
             // rlsz must be "width,height" as integers; it is read unconditionally.
-            List<string> sBodyData = new List<string>(((string)(templeJsonData["rlsz"]).ToString()).Split(','));
+            List<string> sBodyData = new List<string>(templeJsonData["rlsz"].ToString().Split(','));
             szBody = new GameSize();
             szBody.width = int.Parse(sBodyData[0]);
             szBody.height = int.Parse(sBodyData[1]);
@@ -726,12 +726,12 @@ namespace Game
                     if (((IDictionary)templeJsonData["mechinestate"]["actState"][i]).Contains("cdt"))
                     {
                         roleMechine.sCdtFun = templeJsonData["mechinestate"]["actState"][i]["cdt"]["fun"].ToString();
-                        roleMechine.lsCdtFun = new List<string>(((string)(templeJsonData["mechinestate"]["actState"][i]["cdt"]["fun"]).ToString()).Split(','));
+                        roleMechine.lsCdtFun = new List<string>(templeJsonData["mechinestate"]["actState"][i]["cdt"]["fun"].ToString().Split(','));
 
                         if (((IDictionary)templeJsonData["mechinestate"]["actState"][i]["cdt"]).Contains("args"))
                         {
-                            roleMechine.sCdtArgs = ((string)(templeJsonData["mechinestate"]["actState"][i]["cdt"]["args"]).ToString());
-                            List<string> heroMechineCdtArgs = new List<string>(((string)(templeJsonData["mechinestate"]["actState"][i]["cdt"]["args"]).ToString()).Split(';'));
+                            roleMechine.sCdtArgs = templeJsonData["mechinestate"]["actState"][i]["cdt"]["args"].ToString();
+                            List<string> heroMechineCdtArgs = new List<string>(templeJsonData["mechinestate"]["actState"][i]["cdt"]["args"].ToString().Split(';'));
                             roleMechine.lsCdtArgs = new List<List<string>>();
                             for (int j = 0; j < heroMechineCdtArgs.Count; ++j)
                             {
@@ -757,7 +757,7 @@ namespace Game
 
                     if (((IDictionary)templeJsonData["mechinestate"]["actState"][i]).Contains("Actls"))
                     {
-                        roleMechine.lsAct = new List<string>(((string)(templeJsonData["mechinestate"]["actState"][i]["Actls"]).ToString()).Split(','));
+                        roleMechine.lsAct = new List<string>(templeJsonData["mechinestate"]["actState"][i]["Actls"].ToString().Split(','));
                         roleMechine.dicAct = new Dictionary<string, bool>();
                         for (int j = 0; j < roleMechine.lsAct.Count; ++j)
                         {

@@ -44,11 +44,11 @@ namespace Game
             JsonData shakeData = JsonMapper.ToObject(Fps.LoadJsonStr("jsondata/shakedata.json"));
             foreach (KeyValuePair<string, JsonData> content in shakeData)
             {
-                dicShake[(string)content.Key] = new List<GamePos>();
+                dicShake[content.Key] = new List<GamePos>();
                 for (int i = 0; i < content.Value.Count; ++i)
                 {
                     string[] strS = content.Value[i].ToString().Split(',');
-                    dicShake[(string)content.Key].Add(new GamePos(int.Parse(strS[0]), int.Parse(strS[1]), 0));
+                    dicShake[content.Key].Add(new GamePos(int.Parse(strS[0]), int.Parse(strS[1]), 0));
 
                 }
 

@@ -100,7 +100,7 @@ namespace GameChannel
         /// </summary>
         public override string GetPropertiesValue(string strParam)
         {
-            return ((AndroidJavaObject)AndUnityUtil.STSDKHelper).CallStatic<String>("GetPropertiesValue", new object[] {strParam });
+            return AndUnityUtil.STSDKHelper.CallStatic<String>("GetPropertiesValue", new object[] {strParam });
         }
 
 
@@ -111,7 +111,7 @@ namespace GameChannel
         /// </summary>
         public override void ShowAd(string strType, string strParam, Action<string> cb = null)
         {
-            ((AndroidJavaObject)AndUnityUtil.STSDKHelper).CallStatic("ShowAd", new object[] { strType ,strParam});
+            AndUnityUtil.STSDKHelper.CallStatic("ShowAd", new object[] { strType ,strParam});
             if (cb != null) { cb("1"); }
         }
     }

@@ -52,7 +52,7 @@ namespace GameView
                 Debug.LogError(strName + "找不到");
                 return null;
             }
-            GameObject obj = GameObject.Instantiate(originalGameObj) as GameObject;
+            GameObject obj = GameObject.Instantiate(originalGameObj);
 
             // The one-time init runs only on fresh clones, never on objects reused from the stack.
             if (m_onetimeInitAction != null)

@@ -92,7 +92,7 @@ namespace GameView
 			object assetCache = MonoSingleton<AssetBundleManager>.Instance.GetAssetCache(assetBundlePath);
 			// Clearing the controller before assigning it forces the Animator to rebind even when
 			// the same controller is cached.
-			animator.runtimeAnimatorController = (null as RuntimeAnimatorController);
+			animator.runtimeAnimatorController = null;
 			animator.runtimeAnimatorController = (assetCache as RuntimeAnimatorController);
 			transform = gameGo.transform;
 			// The child list is captured once here, so children added later are not moved by
