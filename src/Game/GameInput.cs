@@ -110,19 +110,19 @@ namespace Game
                 // EVENT_FIGHT_INPUT. Other ids post nothing.
                 if (isGuideing && (KeyState.Down == (byte)JoytackController.instance.getKeystate(Singleton<KeyBoardUtil>.instance.lsGameKey[i])))
                 {
-                    if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == 1)
+                    if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == GAMEKEY.A)
                     {
                         Singleton<STCSharpCallLua>.instance.PostEvent("EVENT_FIGHT_INPUT", "A");
                     }
-                    else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == 3)
+                    else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == GAMEKEY.S)
                     {
                         Singleton<STCSharpCallLua>.instance.PostEvent("EVENT_FIGHT_INPUT", "S");
                     }
-                    else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == 0)
+                    else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == GAMEKEY.D)
                     {
                         Singleton<STCSharpCallLua>.instance.PostEvent("EVENT_FIGHT_INPUT", "D");
                     }
-                    else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == 2)
+                    else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == GAMEKEY.W)
                     {
                         Singleton<STCSharpCallLua>.instance.PostEvent("EVENT_FIGHT_INPUT", "W");
                     }
@@ -226,20 +226,20 @@ namespace Game
                     frameKeyData |= (uint)(KeyState.Down << i * 2);
                     if (isGuideing)
                     {
-                        if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == 1)
+                        if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == GAMEKEY.A)
                         {
                             Singleton<STCSharpCallLua>.instance.PostEvent("EVENT_FIGHT_INPUT", "A");
 
                         }
-                        else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == 3)
+                        else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == GAMEKEY.S)
                         {
                             Singleton<STCSharpCallLua>.instance.PostEvent("EVENT_FIGHT_INPUT", "S");
                         }
-                        else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == 0)
+                        else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == GAMEKEY.D)
                         {
                             Singleton<STCSharpCallLua>.instance.PostEvent("EVENT_FIGHT_INPUT", "D");
                         }
-                        else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == 2)
+                        else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == GAMEKEY.W)
                         {
                             Singleton<STCSharpCallLua>.instance.PostEvent("EVENT_FIGHT_INPUT", "W");
                         }
@@ -329,20 +329,20 @@ namespace Game
                             frameKeyData |= (uint)(KeyState.Down << i * 2);
                             if (isGuideing)
                             {
-                                if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == 1)
+                                if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == GAMEKEY.A)
                                 {
                                     Singleton<STCSharpCallLua>.instance.PostEvent("EVENT_FIGHT_INPUT", "A");
 
                                 }
-                                else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == 3)
+                                else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == GAMEKEY.S)
                                 {
                                     Singleton<STCSharpCallLua>.instance.PostEvent("EVENT_FIGHT_INPUT", "S");
                                 }
-                                else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == 0)
+                                else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == GAMEKEY.D)
                                 {
                                     Singleton<STCSharpCallLua>.instance.PostEvent("EVENT_FIGHT_INPUT", "D");
                                 }
-                                else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == 2)
+                                else if (Singleton<KeyBoardUtil>.instance.lsGameKey[i] == GAMEKEY.W)
                                 {
                                     Singleton<STCSharpCallLua>.instance.PostEvent("EVENT_FIGHT_INPUT", "W");
                                 }

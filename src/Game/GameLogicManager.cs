@@ -968,7 +968,7 @@ namespace Game
             if (objData.gameObjFrameData.sBeing == PlayActState.STAND || objData.gameObjFrameData.sBeing == PlayActState.RUSH_END || objData.gameObjFrameData.sBeing == PlayActState.RELAX || objData.gameObjFrameData.sBeing == "sding")
             {
 
-                if (objData.gameObjFrameData.goon == 1)
+                if (objData.gameObjFrameData.goon == (int)RoleCreateTwoType.act)
                 {
 
                     int f = objData.KeyStateInfo.GetClientKeyState(KeyType.FORWARD, objData.gameObjPropery.isRightSideByEnemy);
@@ -1063,7 +1063,7 @@ namespace Game
         public void BeAttackRecover(GameObjData objData)
         {
             //击飞判断
-            if (StateLogic.HitBackState(objData.gameObjFrameData.state) == 2)
+            if (StateLogic.HitBackState(objData.gameObjFrameData.state) == (int)RoleCreateHitBackType.Upper)
             {
 
                 //判断没有 两个re
@@ -1274,7 +1274,7 @@ namespace Game
             // and never during a back-off.
             if (StateLogic.BeHitLVState(objData.gameObjFrameData.state) == 0)
             {
-                if (objData.gameObjFrameData.goon == 1 || objData.gameObjPropery.sNextActName == PlayActState.STAND || objData.gameObjPropery.sNextActName == PlayActState.CROUCHING)
+                if (objData.gameObjFrameData.goon == (int)RoleCreateTwoType.act || objData.gameObjPropery.sNextActName == PlayActState.STAND || objData.gameObjPropery.sNextActName == PlayActState.CROUCHING)
                 {
                     if (objData.gameObjFrameData.sBeing != PlayActState.BACK_OFF && objData.gameObjFrameData.sBeing != PlayActState.BACK_OFF_END)
                     {

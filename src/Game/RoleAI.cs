@@ -341,11 +341,11 @@ namespace Game
                         {
                             // The key is held in the direction that matches the side-dependent
                             // forward mapping used by AIGo, for iArg frames.
-                            tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(1) * 2));
+                            tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(GAMEKEY.A) * 2));
                         }
                         else
                         {
-                            tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(0) * 2));
+                            tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(GAMEKEY.D) * 2));
                         }
                         comandStartFrame = (int)self.gameObjPropery.curFrameCount;
                         comandEndFrame = comandStartFrame + judgeItem.iArg;
@@ -1153,11 +1153,11 @@ namespace Game
                 enemy.gameObjPropery.isAIAtkAct = true;
                 if (self.gameObjPropery.isRightSideByEnemy)
                 {
-                    self.KeyStateInfo.SetKeyState(0, KeyState.Downed);
+                    self.KeyStateInfo.SetKeyState(GAMEKEY.D, KeyState.Downed);
                 }
                 else
                 {
-                    self.KeyStateInfo.SetKeyState(1, KeyState.Downed);
+                    self.KeyStateInfo.SetKeyState(GAMEKEY.A, KeyState.Downed);
                 }
                 self.Go("sding", 10);
                 return true;
@@ -1199,13 +1199,13 @@ namespace Game
                 // direction keys stay relative to the opponent.
                 if (self.gameObjPropery.isRightSideByEnemy)
                 {
-                    if (nKey == 0)
+                    if (nKey == GAMEKEY.D)
                     {
-                        nKey = 1;
+                        nKey = GAMEKEY.A;
                     }
-                    else if (1 == nKey)
+                    else if (GAMEKEY.A == nKey)
                     {
-                        nKey = 0;
+                        nKey = GAMEKEY.D;
                     }
                 }
                 if (mechineitem.iFun == KeyFun.Double)
@@ -1252,7 +1252,7 @@ namespace Game
                 {
                     // Crouch is a held press of key 3. It is not re-sent if the same state was the
                     // last input.
-                    tempKeyData = (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(3) * 2));
+                    tempKeyData = (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(GAMEKEY.S) * 2));
                     if (lastframeKeyData != tempKeyData)
                         addInputData(self, currentFrame, tempKeyData);
                 }
@@ -1355,22 +1355,22 @@ namespace Game
             {
                 if (bForward)
                 {
-                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(1) * 2));
+                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(GAMEKEY.A) * 2));
                 }
                 else
                 {
-                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(0) * 2));
+                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(GAMEKEY.D) * 2));
                 }
             }
             else
             {
                 if (bForward)
                 {
-                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(0) * 2));
+                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(GAMEKEY.D) * 2));
                 }
                 else
                 {
-                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(1) * 2));
+                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(GAMEKEY.A) * 2));
                 }
             }
             comandStartFrame = (int)self.gameObjPropery.curFrameCount;
@@ -1402,16 +1402,16 @@ namespace Game
             // The forward key is double-tapped on two consecutive frames: key 1 when on the right
             // side, otherwise key 0. Self is then locked for 30 frames.
             bool isRightSide = self.gameObjPropery.isRightSideByEnemy;
-            int nindex = 0;
+            int nindex = GAMEKEY.D;
             if (isRightSide)
             {
-                if (nindex == 0)
+                if (nindex == GAMEKEY.D)
                 {
-                    nindex = 1;
+                    nindex = GAMEKEY.A;
                 }
-                else if (1 == nindex)
+                else if (GAMEKEY.A == nindex)
                 {
-                    nindex = 0;
+                    nindex = GAMEKEY.D;
                 }
             }
             uint tempKeyData = (uint)(KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(nindex) * 2));
@@ -1444,21 +1444,21 @@ namespace Game
             // Everything else holds the key pointing away from the enemy.
             if (!info.bCanDefence)
             {
-                tempKeyData |= (uint)(KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(4) * 2));
+                tempKeyData |= (uint)(KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(GAMEKEY.U) * 2));
             }
             else if (info.atkRangeState == AtkRangeState.Down)
             {
-                tempKeyData |= (uint)(KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(3) * 2));
+                tempKeyData |= (uint)(KeyState.Down << (KeyBoardUtil.instance.lsGameKey.IndexOf(GAMEKEY.S) * 2));
             }
             else
             {
                 if (self.gameObjPropery.isRightSideByEnemy)
                 {
-                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(0) * 2));
+                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(GAMEKEY.D) * 2));
                 }
                 else
                 {
-                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(1) * 2));
+                    tempKeyData |= (uint)(KeyState.Downed << (KeyBoardUtil.instance.lsGameKey.IndexOf(GAMEKEY.A) * 2));
                 }
             }
             comandStartFrame = (int)self.gameObjPropery.curFrameCount;

@@ -132,7 +132,7 @@ namespace Game.Tests
             //red walks in and hits once; blue has 100 hp left
             string json = "{\"battleRounds\":[{\"users\":{\"red\":{\"userInfo\":{\"userId\":11},\"heroId\":1001,\"power\":0,\"hp\":1000,\"energy\":0},"
                 + "\"blue\":{\"userInfo\":{\"userId\":12},\"heroId\":1002,\"power\":0,\"hp\":100,\"energy\":0}},\"frames\":["
-                + "{\"i\":1,\"k\":[{\"f\":[1,3," + (3 << GAMEKEY.D * 2) + "]}]},{\"i\":13,\"k\":[{\"f\":[1,39," + (3 << GAMEKEY.J * 2) + "]}]}]}]}";
+                + "{\"i\":1,\"k\":[{\"f\":[1,3," + (Game.KeyState.Down << GAMEKEY.D * 2) + "]}]},{\"i\":13,\"k\":[{\"f\":[1,39," + (Game.KeyState.Down << GAMEKEY.J * 2) + "]}]}]}]}";
             STCSharpCallLua.instance.GamePlayReplay(json);
             GameData gd = STCSharpCallLua.instance.GameGetGameData();
             Assert.True(Until(() => gd.resultState != GameResultState.GAMEING, 10));

@@ -102,7 +102,7 @@ namespace Pomelo.DotNetClient
             List<byte> buf = new List<byte>();
             ushort code;
             bool compressed = dict.TryGetValue(route, out code);
-            buf.Add((byte)(((int)type << 1) | (compressed ? 1 : 0)));
+            buf.Add((byte)(((int)type << 1) | (compressed ? MSG_Route_Mask : 0)));
             if (id > 0)
             {
                 reqMap[id] = route;

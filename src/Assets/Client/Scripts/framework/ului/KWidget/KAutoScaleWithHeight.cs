@@ -34,7 +34,7 @@ namespace Assets.Client.Scripts.framework.ului.KWidget
 
         private void updateScale()
         {
-            float scale = 1280.0f * Screen.height / ((Screen.width - PlatformHelper.GetNotchfitWidth()*1.8f) * 720.0f);
+            float scale = CameraView.UIWIDTH * Screen.height / ((Screen.width - PlatformHelper.GetNotchfitWidth()*1.8f) * CameraView.UIHEIGHT);
             if (scale < 0.96)
             {
                 scale = scale * scalePre;
