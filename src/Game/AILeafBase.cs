@@ -40,12 +40,12 @@ namespace Game
 			// Emits one distance check per 10000-unit band below mixdis, going down to mixdis
 			// itself, with forward weight growing by pre per band. For example, mixdis 25000 gives
 			// checks at 5000, 15000 and 25000.
-			for (int num2 = mixdis / 10000; num2 >= 0; num2--)
+			for (int band = mixdis / 10000; band >= 0; band--)
 			{
-				int iArg = mixdis - num2 * 10000;
+				int iArg = mixdis - band * 10000;
 				// The empty entry after "25" is dropped by RemoveEmptyEntries, so it does not
 				// shift the pairs.
-				string sTrueIndexs = "4,25,,5," + (25 + pre * (num2 + 1)) + ",6," + standpre + ",8," + randomactpre;
+				string sTrueIndexs = "4,25,,5," + (25 + pre * (band + 1)) + ",6," + standpre + ",8," + randomactpre;
 				value = new AIJudge(5, sTrueIndexs, key + 1 + ",100", iArg);
 				aITree.dicTree.Add(key, value);
 				key++;
@@ -126,38 +126,37 @@ namespace Game
 		{
 			// Each entry is "action" or "action;interval". An empty or all-comma strAin yields no
 			// entries, leaving only the idle node.
-			string[] array = strAin.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+			string[] entries = strAin.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 			AITree aITree = new AITree();
 			aITree.interval = interval;
 			if (bOrder == 1)
 			{
 				Dictionary<int, AILeafBase> dictionary = new Dictionary<int, AILeafBase>();
 				aITree.dicTree = dictionary;
-				int num = 1;
-				string[] array2 = array;
-				for (int i = 0; i < array2.Length; i++)
+				int key = 1;
+				for (int i = 0; i < entries.Length; i++)
 				{
-					string[] array3 = array2[i].Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-					string text = array3[0];
-					int num2 = interval;
-					if (array3.Length >= 2)
+					string[] parts = entries[i].Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+					string act = parts[0];
+					int actInterval = interval;
+					if (parts.Length >= 2)
 					{
-						num2 = int.Parse(array3[1]);
+						actInterval = int.Parse(parts[1]);
 					}
 					// endInterval overrides the interval for the last action only.
-					if (endInterval > 0 && i == array.Length - 1)
+					if (endInterval > 0 && i == entries.Length - 1)
 					{
-						num2 = endInterval;
+						actInterval = endInterval;
 					}
 					// Ordered mode chains each action to the next through odd and even key pairs.
 					// The last action loops back to 1, and isTreeStartIndex lets the start index
 					// advance.
-					AILeafBase value = new AIJudge(6, num + 1 + ",100", "100,100", text);
-					dictionary.Add(num, value);
-					AILeafResult aILeafResult = new AILeafResult(14, text, (i == array.Length - 1) ? 1 : (num + 2));
-					aILeafResult.interval = num2;
-					dictionary.Add(num + 1, aILeafResult);
-					num += 2;
+					AILeafBase value = new AIJudge(6, key + 1 + ",100", "100,100", act);
+					dictionary.Add(key, value);
+					AILeafResult aILeafResult = new AILeafResult(14, act, (i == entries.Length - 1) ? 1 : (key + 2));
+					aILeafResult.interval = actInterval;
+					dictionary.Add(key + 1, aILeafResult);
+					key += 2;
 				}
 				AILeafResult value2 = new AILeafResult(0, 0, 1);
 				dictionary.Add(100, value2);
@@ -167,32 +166,31 @@ namespace Game
 			{
 				Dictionary<int, AILeafBase> dictionary2 = new Dictionary<int, AILeafBase>();
 				aITree.dicTree = dictionary2;
-				int num3 = 1;
-				string[] array4 = array;
-				for (int j = 0; j < array4.Length; j++)
+				int key = 1;
+				for (int j = 0; j < entries.Length; j++)
 				{
-					string[] array5 = array4[j].Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
-					string text2 = array5[0];
-					int num4 = interval;
-					if (array5.Length >= 2)
+					string[] parts = entries[j].Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+					string act = parts[0];
+					int actInterval = interval;
+					if (parts.Length >= 2)
 					{
-						num4 = int.Parse(array5[1]);
+						actInterval = int.Parse(parts[1]);
 					}
-					if (endInterval > 0 && j == array.Length - 1)
+					if (endInterval > 0 && j == entries.Length - 1)
 					{
-						num4 = endInterval;
+						actInterval = endInterval;
 					}
 					// Unordered mode tries each action in turn and restarts from 1 after any one
-					// fires. If none match, the chain ends on the idle node at key num3.
-					AILeafBase value3 = new AIJudge(6, num3 + 1 + ",100", num3 + 2 + ",100", text2);
-					dictionary2.Add(num3, value3);
-					AILeafResult aILeafResult2 = new AILeafResult(14, text2, 1);
-					aILeafResult2.interval = num4;
-					dictionary2.Add(num3 + 1, aILeafResult2);
-					num3 += 2;
+					// fires. If none match, the chain ends on the idle node at the next free key.
+					AILeafBase value3 = new AIJudge(6, key + 1 + ",100", key + 2 + ",100", act);
+					dictionary2.Add(key, value3);
+					AILeafResult aILeafResult2 = new AILeafResult(14, act, 1);
+					aILeafResult2.interval = actInterval;
+					dictionary2.Add(key + 1, aILeafResult2);
+					key += 2;
 				}
 				AILeafResult value4 = new AILeafResult(0, 0, 1);
-				dictionary2.Add(num3, value4);
+				dictionary2.Add(key, value4);
 			}
 			return aITree;
 		}

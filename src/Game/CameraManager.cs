@@ -53,8 +53,8 @@ namespace Game
                 List<GameObjData> lsObjData = gameData.lsGameObj;
                 if (lsObjData != null && lsObjData.Count >= 2 && viewManager.lsViewOjb.Count >= 2)
                 {
-                    int fFirstValue = 0;
-                    int fSecondValue = 0;
+                    int leftX = 0;
+                    int rightX = 0;
                     GameObjData obj0 = lsObjData[0];
                     GameObjData obj1 = lsObjData[1];
                     ViewObj va = viewManager.lsViewOjb[0];
@@ -63,18 +63,18 @@ namespace Game
                     // the right one. When both x values are equal, the body widths are left out.
                     if (va.viewPos.x < vb.viewPos.x)
                     {
-                        fFirstValue = va.viewPos.x - va.szBody.width / 2;
-                        fSecondValue = vb.viewPos.x + vb.szBody.width / 2;
+                        leftX = va.viewPos.x - va.szBody.width / 2;
+                        rightX = vb.viewPos.x + vb.szBody.width / 2;
                     }
                     else if (va.viewPos.x > vb.viewPos.x)
                     {
-                        fFirstValue = vb.viewPos.x - vb.szBody.width / 2;
-                        fSecondValue = va.viewPos.x + va.szBody.width / 2;
+                        leftX = vb.viewPos.x - vb.szBody.width / 2;
+                        rightX = va.viewPos.x + va.szBody.width / 2;
                     }
                     else
                     {
-                        fFirstValue = va.viewPos.x;
-                        fSecondValue = vb.viewPos.x;
+                        leftX = va.viewPos.x;
+                        rightX = vb.viewPos.x;
                     }
                     var CameraConfigData = MonoSingleton<CameraPropery>.Instance;
                     float camWidth = CameraConfigData.cameraWidth;
@@ -86,7 +86,7 @@ namespace Game
                     float camMin = camWidth / 2.0F;
                     float camMax = Fps.MAX_LENGTH - camWidth / 2.0F;
                     // Integer midpoint, truncated before the conversion to float.
-                    float viewV01ValueP = ((fFirstValue + fSecondValue) / 2);
+                    float centerX = ((leftX + rightX) / 2);
                     float camMaxP = ((shakeManager.posShake.x + camMax) / Fps.SCALE);
                     float camMinP = ((shakeManager.posShake.x + camMin) / Fps.SCALE);
                     fheigh = CameraConfigData.cameraHeigh;
@@ -97,22 +97,22 @@ namespace Game
                     // Dead zone that shrinks as the fighters separate: it is widthDis at no gap
                     // and 0 when the gap equals VIEW_MAXLENGTH. Example: widthDis 0.4,
                     // VIEW_MAXLENGTH 1000 and gap 500 give 0.2.
-                    float dis = widthDis * (Fps.VIEW_MAXLENGTH - Math.Abs(fSecondValue - fFirstValue)) / Fps.VIEW_MAXLENGTH;
+                    float dis = widthDis * (Fps.VIEW_MAXLENGTH - Math.Abs(rightX - leftX)) / Fps.VIEW_MAXLENGTH;
                     // The first frame after CleanCache snaps to the midpoint. Later frames move
                     // only when the midpoint leaves the dead zone, and then trail it by dis.
                     if (firstInit)
                     {
-                        tarX = ((shakeManager.posShake.x + viewV01ValueP) / Fps.SCALE);
+                        tarX = ((shakeManager.posShake.x + centerX) / Fps.SCALE);
                     }
                     else
                     {
-                        if ((shakeManager.posShake.x + viewV01ValueP) / Fps.SCALE - myTransform.position.x > dis)
+                        if ((shakeManager.posShake.x + centerX) / Fps.SCALE - myTransform.position.x > dis)
                         {
-                            tarX = (shakeManager.posShake.x + viewV01ValueP) / Fps.SCALE - dis;
+                            tarX = (shakeManager.posShake.x + centerX) / Fps.SCALE - dis;
                         }
-                        else if (myTransform.position.x - (shakeManager.posShake.x + viewV01ValueP) / Fps.SCALE>dis)
+                        else if (myTransform.position.x - (shakeManager.posShake.x + centerX) / Fps.SCALE>dis)
                         {
-                            tarX = (shakeManager.posShake.x + viewV01ValueP) / Fps.SCALE + dis;
+                            tarX = (shakeManager.posShake.x + centerX) / Fps.SCALE + dis;
                         }
                        
                     }

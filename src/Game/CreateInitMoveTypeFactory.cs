@@ -86,25 +86,25 @@ namespace Game {
                 }
                 else
                 {
-                    char sixM = strValue[2];
+                    char op = strValue[2];
                     int iValue = 0;
                     // A number that fails to parse leaves iValue at 0, so "/" followed by bad text
                     // divides by zero.
                     Int32.TryParse(strValue.Substring(3, strValue.Length - 3), out iValue);
 
-                    if (sixM == '+')
+                    if (op == '+')
                     {
                         return objData._vX + iValue;
                     }
-                    else if (sixM == '-')
+                    else if (op == '-')
                     {
                         return objData._vX - iValue;
                     }
-                    else if (sixM == '*')
+                    else if (op == '*')
                     {
                         return objData._vX * iValue / 100;
                     }
-                    else if (sixM == '/')
+                    else if (op == '/')
                     {
                         return objData._vX * 100 / iValue;
                     }
@@ -122,23 +122,23 @@ namespace Game {
                 }
                 else
                 {
-                    char sixM = strValue[3];
+                    char op = strValue[3];
                     int iValue = 0;
                     Int32.TryParse(strValue.Substring(4, strValue.Length - 4), out iValue);
 
-                    if (sixM == '+')
+                    if (op == '+')
                     {
                         return -objData._vX + iValue;
                     }
-                    else if (sixM == '-')
+                    else if (op == '-')
                     {
                         return -objData._vX - iValue;
                     }
-                    else if (sixM == '*')
+                    else if (op == '*')
                     {
                         return -objData._vX * iValue / 100;
                     }
-                    else if (sixM == '/')
+                    else if (op == '/')
                     {
                         return -objData._vX * 100 / iValue;
                     }
@@ -170,23 +170,23 @@ namespace Game {
                 }
                 else
                 {
-                    char sixM = strValue[2];
+                    char op = strValue[2];
                     int iValue = 0;
                     Int32.TryParse(strValue.Substring(3, strValue.Length - 3), out iValue);
 
-                    if (sixM == '+')
+                    if (op == '+')
                     {
                         return objData._vY + iValue;
                     }
-                    else if (sixM == '-')
+                    else if (op == '-')
                     {
                         return objData._vY - iValue;
                     }
-                    else if (sixM == '*')
+                    else if (op == '*')
                     {
                         return objData._vY * iValue / 100;
                     }
-                    else if (sixM == '/')
+                    else if (op == '/')
                     {
                         return objData._vY * 100 / iValue;
                     }
@@ -202,23 +202,23 @@ namespace Game {
                 }
                 else
                 {
-                    char sixM = strValue[3];
+                    char op = strValue[3];
                     int iValue = 0;
                     Int32.TryParse(strValue.Substring(4, strValue.Length - 4), out iValue);
 
-                    if (sixM == '+')
+                    if (op == '+')
                     {
                         return -objData._vY + iValue;
                     }
-                    else if (sixM == '-')
+                    else if (op == '-')
                     {
                         return -objData._vY - iValue;
                     }
-                    else if (sixM == '*')
+                    else if (op == '*')
                     {
                         return -objData._vY * iValue / 100;
                     }
-                    else if (sixM == '/')
+                    else if (op == '/')
                     {
                         return -objData._vY * 100 / iValue;
                     }

@@ -320,8 +320,8 @@ namespace Game
             // throw an index error, and non-numbers throw in int.Parse.
             if (frameData.Contains("bodyRect") && frameData["bodyRect"].IsString)
             {
-                var t1 = frameData["bodyRect"].ToString().Split(',');
-                objData.rcBody = new GameRect(int.Parse(t1[0]), int.Parse(t1[1]), int.Parse(t1[2]), int.Parse(t1[3]));
+                var rectParts = frameData["bodyRect"].ToString().Split(',');
+                objData.rcBody = new GameRect(int.Parse(rectParts[0]), int.Parse(rectParts[1]), int.Parse(rectParts[2]), int.Parse(rectParts[3]));
             }
             //被打判定
             if (frameData.Contains("hitVec") && frameData["hitVec"].IsObject)

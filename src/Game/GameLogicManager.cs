@@ -610,12 +610,10 @@ namespace Game
                 int MinrightX = Fps.MAX_LENGTH - xLenth / 2;
 
                 int middle_X = (minX + maxX) / 2;
-                int newLeftX = MinrightX;
-                int newRightX = MinleftX;
                 // The camera center is clamped to [VIEW_MAXLENGTH/2, MAX_LENGTH -
                 // VIEW_MAXLENGTH/2] so the view never passes the arena. For example, with view
                 // 4000 and a midpoint of 1500, the camera sits at 2000.
-                gameData.cameraPosX = middle_X > newLeftX ? newLeftX : middle_X < newRightX ? newRightX : middle_X;
+                gameData.cameraPosX = middle_X > MinrightX ? MinrightX : middle_X < MinleftX ? MinleftX : middle_X;
 
                 // Entries 2 and beyond are the screen-edge boxes, rebuilt each frame; entries 0
                 // and 1 stay the fixed arena walls.
@@ -1474,12 +1472,12 @@ namespace Game
                         parentUnquieID = objData1.gameObjPropery.uniqueID;
                         parentSActName = objData.gameObjPropery.roleid + objData.gameObjPropery.sActName;
                     }
-                    int curDis = ComboActCount(enemyObjData.gameObjPropery.dicComboCountActs, parentUnquieID, parentSActName, objData.gameObjPropery.hitHurtIdx);
+                    int hitCount = ComboActCount(enemyObjData.gameObjPropery.dicComboCountActs, parentUnquieID, parentSActName, objData.gameObjPropery.hitHurtIdx);
                     if (enemyObjData.gameObjPropery._invincibleThrowFrame <= 0 || hitData.canhitgetfrontup == 1)//判断投技
                     {
                         // combohit caps how many times this specific hit may land within one combo
                         // on this target.
-                        if (curDis < hitData.combohit)
+                        if (hitCount < hitData.combohit)
                         {
                             // hittype 0 hits anywhere, 1 hits only airborne targets, and 2 hits
                             // only grounded ones.
@@ -1494,8 +1492,8 @@ namespace Game
 
                                     // True means the hit landed on a guard; false means a clean
                                     // hit.
-                                    bool isDmg = HitLogic.HitDefence(objData, enemyObjData, hitData.hitlevel);
-                                    if (isDmg)
+                                    bool isBlock = HitLogic.HitDefence(objData, enemyObjData, hitData.hitlevel);
+                                    if (isBlock)
                                     {
                                         //击中防御血量处理
                                         if (StateLogic.DmgState(enemyObjData.gameObjFrameData.state) == 1)
@@ -1583,7 +1581,7 @@ namespace Game
                                         CaculateDmg(hitData, ParentGameObj(objData, gameData.lsGameObj), enemyObjData, gameResult, 100);//伤害
                                         if (!objData.gameObjPropery.bConter)
                                         {
-                                            SetComboActCount(enemyObjData.gameObjPropery.dicComboCountActs, parentUnquieID, parentSActName, objData.gameObjPropery.hitHurtIdx, curDis + 1);
+                                            SetComboActCount(enemyObjData.gameObjPropery.dicComboCountActs, parentUnquieID, parentSActName, objData.gameObjPropery.hitHurtIdx, hitCount + 1);
                                         }
                                     }
 
@@ -1591,7 +1589,7 @@ namespace Game
                                     // effect, even when the hit was blocked.
                                     if (enemyObjData.IsDead())
                                     {
-                                        isDmg = false;
+                                        isBlock = false;
                                     }
 
                                     //攻击的暂停帧数*5
@@ -1599,7 +1597,7 @@ namespace Game
 
                                     // On the first clean hit of a combo, the target's playing
                                     // voice is cut.
-                                    if (!isDmg && enemyObjData.gameObjPropery.comboCount == 1)
+                                    if (!isBlock && enemyObjData.gameObjPropery.comboCount == 1)
                                     {
                                         gameLogic.StopVoice(enemyObjData.gameObjPropery.uniqueID);
                                     }
@@ -1615,7 +1613,7 @@ namespace Game
                                         }
                                     }
 
-                                    HitLogic.HitType(isDmg, objData, enemyObjData);
+                                    HitLogic.HitType(isBlock, objData, enemyObjData);
                                     //播放音效
                                     if (enemyObjData.gameObjPropery._stopFrame > 0)
                                     {
@@ -1637,7 +1635,7 @@ namespace Game
                                     // The guard effect is shown only for a blocked hit outside the
                                     // doubled-damage state; otherwise the normal hit effect is
                                     // used.
-                                    if (isDmg && StateLogic.DmgState(enemyObjData.gameObjFrameData.state) != 1)
+                                    if (isBlock && StateLogic.DmgState(enemyObjData.gameObjFrameData.state) != 1)
                                     {
                                         hitEffect = hitData.defenseeffect;
                                     }
@@ -1655,7 +1653,7 @@ namespace Game
                                         GamePos pos = new GamePos(hitRect.origin.x + hitRect.size.width / 2, hitRect.origin.y + hitRect.size.height / 2, 0);
                                         // Only clean hits rotate the effect along the hit vector;
                                         // blocked hits show it unrotated.
-                                        if (isDmg == false)//当受击时才算效果方向
+                                        if (isBlock == false)//当受击时才算效果方向
                                         {
                                             VFactor rotaition = GameMath.atan2(objData.gameObjFrameData.hitY, -objData.gameObjFrameData.hitX);
                                             rotaition /= VFactor.rotateToAngle;

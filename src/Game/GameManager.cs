@@ -180,17 +180,17 @@ public class GameManager
     public string RunGameLogic(string strJson, int index, bool bmaxPower = false)
     {
         Fps.Log(strJson);
-        JsonData jsontemp = JsonMapper.ToObject(strJson);
+        JsonData battleJson = JsonMapper.ToObject(strJson);
         JsonData json;
 
         if (index == -1)
         {
             // An empty battleRounds array makes this index -1.
-            json = jsontemp["battleRounds"][jsontemp["battleRounds"].Count - 1];
+            json = battleJson["battleRounds"][battleJson["battleRounds"].Count - 1];
         }
         else
         {
-            json = jsontemp["battleRounds"][index];
+            json = battleJson["battleRounds"][index];
         }
 
         uint curFrame = 1;

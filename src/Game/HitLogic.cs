@@ -90,23 +90,23 @@ namespace Game {
 		/// the loop; the other parameters are unused here.
 		/// </summary>
 		public static int HitHardSpeedCount(HitState hitType, HitPosState hitPosState, bool isEnemyInAir, int hitY, int hitX, int direction, int atkPosY, int enemyPosY, int exHard) {
-			int hit = 0;
+			int frames = 0;
 			GamePos vector = HitGroundVector(hitX, direction);
 			while (GameMath.Abs(vector.x) > Fps.HITRECOVERSPEED * Fps.FLASCALL) {
 				vector.x = CmoveX.moveX(vector.x, 85);
-				hit++;
+				frames++;
 			}
-			hit = hit + exHard;
-			return hit;
+			frames = frames + exHard;
+			return frames;
 		}
 		/// <summary>
 		/// Total stun is the slide frames plus a fixed recovery chosen by hit type, height band and
 		/// whether the target is airborne.
 		/// </summary>
 		public static int HitHardCount(HitState hitType, HitPosState hitPosState, bool isEnemyInAir, int hitY, int hitX, int direction, int atkPosY, int enemyPosY, int exHard) {
-			int hit = HitHardSpeedCount(hitType, hitPosState, isEnemyInAir, hitY, hitX, direction, atkPosY, enemyPosY, exHard);
-			int count = RecoverHit(hitType, hitPosState, isEnemyInAir);
-			return hit + count;
+			int slideFrames = HitHardSpeedCount(hitType, hitPosState, isEnemyInAir, hitY, hitX, direction, atkPosY, enemyPosY, exHard);
+			int recoverFrames = RecoverHit(hitType, hitPosState, isEnemyInAir);
+			return slideFrames + recoverFrames;
 		}
 
 		public static int RecoverHit(HitState hitType, HitPosState hitPosState, bool isEnemyInAir) {

@@ -85,13 +85,13 @@ namespace Game {
             if (gameData != null)
             {
 
-                GameObjData attObj = GameLogicManager.GetEnemy(objData.roleType, gameData.lsGameObj);
-                GameObjData victimObj = GameLogicManager.GetRoleByID(objData.uniqueID, gameData.lsGameObj);
+                GameObjData enemyObj = GameLogicManager.GetEnemy(objData.roleType, gameData.lsGameObj);
+                GameObjData selfObj = GameLogicManager.GetRoleByID(objData.uniqueID, gameData.lsGameObj);
                 // The target x is the enemy x plus half of each body width, minus _vX, on the
                 // facing side.
-                int delta = (attObj.gameObjPropery.pos.x + (attObj.szBody().width / 2 + victimObj.szBody().width / 2 - objData._vX) * objData.FaceTo()) - (objData.pos.x);
-                int deltaToMinX = Fps.VIEW_WALLLBLOCK + attObj.szBody().width / 2 + victimObj.szBody().width / 2 - (objData.pos.x);
-                int deltaToMaxX = Fps.MAX_LENGTH - Fps.VIEW_WALLLBLOCK - attObj.szBody().width / 2 - victimObj.szBody().width / 2 - (objData.pos.x);
+                int delta = (enemyObj.gameObjPropery.pos.x + (enemyObj.szBody().width / 2 + selfObj.szBody().width / 2 - objData._vX) * objData.FaceTo()) - (objData.pos.x);
+                int deltaToMinX = Fps.VIEW_WALLLBLOCK + enemyObj.szBody().width / 2 + selfObj.szBody().width / 2 - (objData.pos.x);
+                int deltaToMaxX = Fps.MAX_LENGTH - Fps.VIEW_WALLLBLOCK - enemyObj.szBody().width / 2 - selfObj.szBody().width / 2 - (objData.pos.x);
                 int moveX = delta * objData.FaceTo();
                 // A flipped object is checked against the minimum-side wall and an unflipped one
                 // against the maximum side.
@@ -99,16 +99,16 @@ namespace Game {
                 {
                     if (deltaToMinX > delta)
                     {
-                        moveX = (Fps.VIEW_WALLLBLOCK + attObj.szBody().width / 2 + victimObj.szBody().width / 2 - objData.pos.x) * objData.FaceTo();
-                        attObj.gameObjPropery._frameMoveX = (deltaToMinX - delta) * attObj.FaceTo();
+                        moveX = (Fps.VIEW_WALLLBLOCK + enemyObj.szBody().width / 2 + selfObj.szBody().width / 2 - objData.pos.x) * objData.FaceTo();
+                        enemyObj.gameObjPropery._frameMoveX = (deltaToMinX - delta) * enemyObj.FaceTo();
                     }
                 }
                 else
                 {
                     if (deltaToMaxX < delta)
                     {
-                        moveX = (Fps.MAX_LENGTH - Fps.VIEW_WALLLBLOCK - attObj.szBody().width / 2 - victimObj.szBody().width / 2 - objData.pos.x) * objData.FaceTo();
-                        attObj.gameObjPropery._frameMoveX = (deltaToMaxX - delta) * attObj.FaceTo();
+                        moveX = (Fps.MAX_LENGTH - Fps.VIEW_WALLLBLOCK - enemyObj.szBody().width / 2 - selfObj.szBody().width / 2 - objData.pos.x) * objData.FaceTo();
+                        enemyObj.gameObjPropery._frameMoveX = (deltaToMaxX - delta) * enemyObj.FaceTo();
                     }
                 }
                 return moveX;

@@ -635,17 +635,17 @@ namespace Game
                         if (sAct != "r1" && sAct != "hard_attack")
                         {
                             AniInfo info1 = enemy.roleJsonData.dicAni[sAct];
-                            int ccc = info1.atkStartIndex - info1.stopTime;
+                            int startup = info1.atkStartIndex - info1.stopTime;
                             if (counterAtkTime == -1)
                             {
 
-                                counterAtkTime = ccc;
+                                counterAtkTime = startup;
                             }
                             else
                             {
-                                if (counterAtkTime > ccc)
+                                if (counterAtkTime > startup)
                                 {
-                                    counterAtkTime = ccc;
+                                    counterAtkTime = startup;
                                 }
                             }
                         }
@@ -707,8 +707,8 @@ namespace Game
                     {
                         if (item.keyact != null && item.keyact != "")
                         {
-                            List<string> strIndexCask = item.keyact.Split(',').ToList();
-                            this.lsCombo.Add(strIndexCask);
+                            List<string> combo = item.keyact.Split(',').ToList();
+                            this.lsCombo.Add(combo);
                         }
                     }
                 }
@@ -975,20 +975,20 @@ namespace Game
                     // default is 40, and 16 applies during an upper hit-back. When the hit state
                     // name ends in "_re", the window shrinks as that animation plays: 13 minus its
                     // frame.
-                    int realXReaverse = 40;
+                    int inRangeFrames = 40;
                     if (StateLogic.HitBackState(enemy.gameObjFrameData.state) == (int)RoleCreateHitBackType.Upper)
                     {
                         if (enemy.gameObjFrameData.sBeing.IndexOf("_re")
                             != enemy.gameObjFrameData.sBeing.Length - 3)
                         {
-                            realXReaverse = 16;
+                            inRangeFrames = 16;
                         }
                         else
                         {
-                            realXReaverse = 13 - enemy.gameObjPropery.nextIndex;
+                            inRangeFrames = 13 - enemy.gameObjPropery.nextIndex;
                         }
                     }
-                    if (frame <= realXReaverse)
+                    if (frame <= inRangeFrames)
                     {
                         lsAtkInRectIndex.Add(frame);
                         lsInRectAtkMechineItem.Add(mechine);
@@ -1097,21 +1097,21 @@ namespace Game
             }
             else
             {
-                int item = -1;
+                int index = -1;
                 int random = UnityEngine.Random.Range(0, curFlaw);
                 for (int i = 0; i < lsFlaw.Count; i++)
                 {
                     if (random < lsFlaw[i])
                     {
-                        item = i;
+                        index = i;
                         break;
                     }
                 }
-                if (item == -1)
+                if (index == -1)
                 {
                     return false;
                 }
-                MeChineStateItem mechine = lsMechineItem[item];
+                MeChineStateItem mechine = lsMechineItem[index];
                 DoCommand(mechine, self, gameData);
                 return true;
             }
@@ -1967,15 +1967,15 @@ namespace Game
                 comboIndex = -1;
                 for (int i = 0; i < lsCombo.Count; i++)
                 {
-                    List<string> strIndexCask = lsCombo[i];
-                    int nLastComboIndex = strIndexCask.IndexOf(self.gameObjPropery.sActName);
+                    List<string> combo = lsCombo[i];
+                    int nLastComboIndex = combo.IndexOf(self.gameObjPropery.sActName);
                     if (nLastComboIndex == -1)
                     {
-                        nLastComboIndex = strIndexCask.IndexOf(self.gameObjFrameData.sFall);
+                        nLastComboIndex = combo.IndexOf(self.gameObjFrameData.sFall);
                     }
                     // Requires at least one entry after the match. Otherwise there is nothing to
                     // continue with, and lsCurrentCombo[comboIndex + 1] would be out of range.
-                    if (nLastComboIndex != -1 && nLastComboIndex + 1 < strIndexCask.Count)
+                    if (nLastComboIndex != -1 && nLastComboIndex + 1 < combo.Count)
                     {
                         // Among all lists, the one where the current action appears earliest wins.
                         // Ties go to the later list because of >=.
@@ -1991,7 +1991,7 @@ namespace Game
                             {
                                 comboIndex++;
                             }
-                            lsCurrentCombo = strIndexCask;
+                            lsCurrentCombo = combo;
                         }
                     }
                 }
@@ -2000,28 +2000,28 @@ namespace Game
             {
                 if (lsMechineItem.Count > 0)
                 {//随机获得一个技能执行从最小距离最短的可攻击中选出一个命中距离最短的
-                    int minFrame = -1;
                     int minIndex = -1;
+                    int minFrame = -1;
                     for (int i = 0; i < lsMechineItem.Count; i++)
                     {
                         int nFrame = -1;
                         if (nFrame != -1)
                         {
-                            if (minIndex == -1)
+                            if (minFrame == -1)
                             {
-                                minIndex = nFrame;
-                                minFrame = i;
+                                minFrame = nFrame;
+                                minIndex = i;
                             }
-                            else if (nFrame < minIndex)
+                            else if (nFrame < minFrame)
                             {
-                                minIndex = nFrame;
-                                minFrame = i;
+                                minFrame = nFrame;
+                                minIndex = i;
                             }
                         }
                     }
-                    if (minFrame != -1)
+                    if (minIndex != -1)
                     {
-                        DoCommand(lsMechineItem[minFrame], self, gameData);
+                        DoCommand(lsMechineItem[minIndex], self, gameData);
                     }
                     else
                     {

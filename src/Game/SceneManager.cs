@@ -15,9 +15,9 @@ namespace Game
         /// </summary>
         public List<string> LoadRes(List<string> lsRes)
         {
-            int KK = Atan2LookupTable.COUNT;
-            int KK1 = AcosLookupTable.COUNT;
-            int KK2 = SinCosLookupTable.COUNT;
+            _ = Atan2LookupTable.COUNT;
+            _ = AcosLookupTable.COUNT;
+            _ = SinCosLookupTable.COUNT;
             Singleton<RoleJsonDataCache>.instance.CheckBaseDataChange();
             var res = new List<string>();
             var lsAudio = new List<string>();
