@@ -75,9 +75,9 @@ public class AudioController : MonoSingleton<AudioController>
     AudioListener audioListener;
 
 
-    Coroutine c;
+    Coroutine fadeCoroutine;
 
-    WaitForSeconds dw;
+    WaitForSeconds fadeWait;
     float _fEffectVolume = 1.0f, _fMusicVolume = 1.0f;
 
     void Awake()
@@ -157,8 +157,8 @@ public class AudioController : MonoSingleton<AudioController>
         {
             // Continue skips the new play while any tracked effect has exactly this key. Tracking
             // ends when its timer in FixedUpdate runs out, not when the clip stops.
-            var sw = lsAudioSource.Find(delegate(AudioSource audio) { return audio.gameObject.name == audioKey; });
-            if (sw != null)
+            var source = lsAudioSource.Find(delegate(AudioSource audio) { return audio.gameObject.name == audioKey; });
+            if (source != null)
                 return;
         }
 
@@ -339,10 +339,10 @@ public class AudioController : MonoSingleton<AudioController>
     public void DonwBGMVolume(float duration, Action<float> cb)
     {
         // Only one fade runs at a time. A cancelled fade never delivers its final callback of 1.
-        if (c != null)
-            StopCoroutine(c);
+        if (fadeCoroutine != null)
+            StopCoroutine(fadeCoroutine);
 
-        c = StartCoroutine(_DonwBGMVolume(duration, cb));
+        fadeCoroutine = StartCoroutine(_DonwBGMVolume(duration, cb));
     }
 
     IEnumerator _DonwBGMVolume(float duration, Action<float> cb)
@@ -350,13 +350,13 @@ public class AudioController : MonoSingleton<AudioController>
         // The fade runs in 10 steps from the volume read at the start. With v = 0.8 and duration
         // 2, the volume goes 0.72, 0.64 … 0, with 0.2 s waits. There are only nine waits, so the
         // last step lands at 0.9 × duration. cb gets 0.1 to 0.9 and then 1.
-        float bl = 1.0f;
+        float progress = 1.0f;
         string bgname = GetBGMName();
         // With no BGM source, cb(1) is called immediately.
         if (bgname != "")
         {
             int step = 10;
-            dw = new WaitForSeconds(duration / step);
+            fadeWait = new WaitForSeconds(duration / step);
             float v = GetMusicVolume();
 
             for (int i = 1; i <= step; i++)
@@ -366,14 +366,14 @@ public class AudioController : MonoSingleton<AudioController>
                 // so cb(1) fires at once.
                 if (bgname == GetBGMName())
                 {
-                    bl = (i * 1.0f / step);
-                    float nv = v * (1 - bl);
+                    progress = (i * 1.0f / step);
+                    float nv = v * (1 - progress);
                     BGMAudioSource.volume = nv;
 
                     if (i < step)
                     {
-                        cb(bl);
-                        yield return dw;
+                        cb(progress);
+                        yield return fadeWait;
                     }
 
                 }
@@ -381,9 +381,9 @@ public class AudioController : MonoSingleton<AudioController>
             }
         }
 
-        bl = 1.0f;
-        cb(bl);
-        c = null;
+        progress = 1.0f;
+        cb(progress);
+        fadeCoroutine = null;
     }
 
     string GetBGMName()

@@ -356,11 +356,11 @@ public class InsideUpdater : MonoBehaviour
 
         // "UIRoot/LuanchLayer" must exist and be active, because GameObject.Find returns null
         // otherwise and .transform then throws.
-        Transform ence = GameObject.Find("UIRoot/LuanchLayer").transform;
+        Transform launchLayer = GameObject.Find("UIRoot/LuanchLayer").transform;
 
         // SetParent keeps the world transform here, so the local scale and position are reset
         // below. The zero offsets make the rect match its anchors.
-        go.transform.SetParent(ence);
+        go.transform.SetParent(launchLayer);
         RectTransform rt = go.GetComponent<RectTransform>();
         rt.offsetMax = Vector2.zero;
         rt.offsetMin = Vector2.zero;

@@ -159,12 +159,12 @@ public class JoystickControlUI : MonoBehaviour
     {
         get
         {
-            GameObject temp = currentSelectGameObject;
+            GameObject current = currentSelectGameObject;
             GameObject select = null;
             for (int i = selectStack.Count - 1; i >= 0; i--)
             {
                 select = selectStack[i];
-                if (select != null && select != temp)
+                if (select != null && select != current)
                 {
                     return select;
                 }
@@ -387,9 +387,9 @@ public class JoystickControlUI : MonoBehaviour
             // the cache dirty so navigation is rebuilt.
             locate.lpscrollRect.dataSource.GetCellCallback += (trans, index) =>
             {
-                foreach (var type in trans.GetComponentsInChildren<JoystickControlEventTriggr>())
+                foreach (var trigger in trans.GetComponentsInChildren<JoystickControlEventTriggr>())
                 {
-                    type.OnEnable();
+                    trigger.OnEnable();
                 }
             };
             locate.lpscrollRect.dataSource.InitCallback += () =>
@@ -609,8 +609,8 @@ public class JoystickControlUI : MonoBehaviour
     }
 
     private static bool isEnableSelectUI = false;
-    private static bool temp_enable;
-    private static GameObject temp_go = null;
+    private static bool pendingEnable;
+    private static GameObject pendingGo = null;
     private GameObject selectGo = null;
     private static int frame = 0;
     private int selectableActiveCount = 0;
@@ -620,8 +620,8 @@ public class JoystickControlUI : MonoBehaviour
         // The request is deferred to LateUpdate and applied three frames later. Later calls
         // overwrite earlier ones, so only the last request made in that window is applied.
         isEnableSelectUI = true;
-        temp_enable = enable;
-        temp_go = go;
+        pendingEnable = enable;
+        pendingGo = go;
         frame = 0;
     }
 
@@ -698,9 +698,9 @@ public class JoystickControlUI : MonoBehaviour
             // LateUpdate after it was made.
             if (++frame > 2)
             {
-                YieldEnableSelectUI(temp_enable, temp_go);
+                YieldEnableSelectUI(pendingEnable, pendingGo);
                 isEnableSelectUI = false;
-                temp_go = null;
+                pendingGo = null;
             }
         }
 
@@ -1297,8 +1297,8 @@ public class JoystickControlUI : MonoBehaviour
         private ScrollIndexCallback GetScrollIndexCallback(Transform t)
         {
             if (t == null) return null;
-            ScrollIndexCallback kpd = t.GetComponent<ScrollIndexCallback>();
-            if (kpd) return kpd;
+            ScrollIndexCallback callback = t.GetComponent<ScrollIndexCallback>();
+            if (callback) return callback;
             else return GetScrollIndexCallback(t.parent);
         }
 
@@ -1309,12 +1309,12 @@ public class JoystickControlUI : MonoBehaviour
             {
                 if (lpscrollRect)
                 {
-                    ScrollIndexCallback kpd = GetScrollIndexCallback(go.transform);
-                    if (kpd)
+                    ScrollIndexCallback callback = GetScrollIndexCallback(go.transform);
+                    if (callback)
                     {
                         // The numbers are scroll speeds given to the paging and list helpers.
-                        if (lpPageView) lpPageView.CellTo(kpd.index, true, 4000);
-                        else lpscrollRect.ScrollToCell(kpd.index, 1000, true);
+                        if (lpPageView) lpPageView.CellTo(callback.index, true, 4000);
+                        else lpscrollRect.ScrollToCell(callback.index, 1000, true);
                     }
                 }
                 else if (kPageView)

@@ -180,7 +180,7 @@ public class KPageView : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
         // interval is the normalized distance between adjacent pages. scaleLerp = (π/2)/interval,
         // so a page one interval away gets cos(π/2) = 0 and takes the full pageScale.
         interval = posList.Count > 1 ? posList[1] : 1;
-        scaleLerp = x / interval;
+        scaleLerp = halfPi / interval;
 
         //默认初始页
         targethorizontal = 0;
@@ -328,12 +328,12 @@ public class KPageView : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
 		
 		var curPage = usedList[index];
 		var prevPage = index > 0 ? usedList[index - 1] : null;
-		var lastPage = index < usedList.Count - 1 ? usedList[index + 1] : null;
+		var nextPage = index < usedList.Count - 1 ? usedList[index + 1] : null;
 
 		float curPos = posList[index];
 		// The -1 is only read when the neighbour exists, so it never reaches a scale.
 		float prevPos = index > 0 ? posList[index - 1] : -1f;
-		float lastPos = index < posList.Count - 1 ? posList[index + 1] : -1f;
+		float nextPos = index < posList.Count - 1 ? posList[index + 1] : -1f;
 
 		float curHorizontal = rect.horizontalNormalizedPosition;
 		curPos -= curHorizontal;
@@ -352,16 +352,16 @@ public class KPageView : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
 			prevPage.transform.localScale = new Vector3(s, s, 1);
 		}
 
-		if (lastPage) {
-			lastPos -= curHorizontal;
-			dir = lastPos > 0 ? 1 : -1;
-			lastPos = Mathf.Abs(lastPos) > interval ? dir * interval : lastPos;
-			s = Mathf.Cos(lastPos * scaleLerp);
+		if (nextPage) {
+			nextPos -= curHorizontal;
+			dir = nextPos > 0 ? 1 : -1;
+			nextPos = Mathf.Abs(nextPos) > interval ? dir * interval : nextPos;
+			s = Mathf.Cos(nextPos * scaleLerp);
 			s = pageScale + s * (1 - pageScale);
-			lastPage.transform.localScale = new Vector3(s, s, 1);
+			nextPage.transform.localScale = new Vector3(s, s, 1);
 		}
 	}
-	float x = Mathf.PI / 2;
+	float halfPi = Mathf.PI / 2;
 
     /// <summary>
     /// 获取当前页码(下标)

@@ -322,8 +322,8 @@ public class PingData
         double VariancePop = 0;
         for (int i = 0; i < szValue.Count; i++)
         {
-            double num4 = szValue[i] - avg;
-            VariancePop += System.Math.Pow(num4, 2.0);
+            double deviation = szValue[i] - avg;
+            VariancePop += System.Math.Pow(deviation, 2.0);
         }
 
         double jitter;

@@ -18,17 +18,17 @@ public class UGUIUtils
         // viewport
         RectTransform viewport = null;
 
-        ScrollRect k = scrollRect as ScrollRect;
-        if (k)
+        ScrollRect scroll = scrollRect as ScrollRect;
+        if (scroll)
         {
-            content = k.content;
-            viewport = k.viewport;
+            content = scroll.content;
+            viewport = scroll.viewport;
         }
-        LoopScrollRect j = scrollRect as LoopScrollRect;
-        if (j)
+        LoopScrollRect loopScroll = scrollRect as LoopScrollRect;
+        if (loopScroll)
         {
-            content = j.content;
-            viewport = j.viewport;
+            content = loopScroll.content;
+            viewport = loopScroll.viewport;
         }
 
         return ComputeScrollViewWithWorldPoint(content, viewport, worldPoint, camera);

@@ -61,10 +61,10 @@ namespace GameView
 			if (skinColor != 0)
 			{
 				string path = RoleJsonDataCache.PrefabPath(resName) + "Materials/" + skinName + "_" + skinColor + "p.mat";
-				Object obj2 = Singleton<STCSharpCallLua>.instance.TryGetFromCache(path);
-				if (obj2)
+				Object cached = Singleton<STCSharpCallLua>.instance.TryGetFromCache(path);
+				if (cached)
 				{
-					component.material = (obj2 as Material);
+					component.material = (cached as Material);
 				}
 			}
 			this.szBody = szBody;
@@ -164,13 +164,13 @@ namespace GameView
 					// Maps the logic action index to normalised clip time. For example, actIndex
 					// 10 with ANIFPS 30, FLAFPS 60 and a 20-frame clip gives 10*30/60/20 = 0.25,
 					// clamped to 1.
-					float num = 1f * ((float)roleView.actIndex * (float)Fps.ANIFPS / (float)Fps.FLAFPS) / (float)clipLength;
-					num = ((num <= 1f) ? num : 1f);
+					float normalizedTime = 1f * ((float)roleView.actIndex * (float)Fps.ANIFPS / (float)Fps.FLAFPS) / (float)clipLength;
+					normalizedTime = ((normalizedTime <= 1f) ? normalizedTime : 1f);
 					// Speed 0 freezes the Animator so the logic frame alone decides the pose;
 					// "stand" at normal speed is left to play freely.
 					if (roleView.curFrame > 1 && ((roleView.sActName != "stand") || animator.speed != 1f))
 					{
-						animator.Play(roleView.sActName, -1, num);
+						animator.Play(roleView.sActName, -1, normalizedTime);
 						animator.speed = 0f;
 					}
 				}
