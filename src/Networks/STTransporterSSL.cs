@@ -185,18 +185,18 @@ namespace Networks
 		{
 			// Static callback for kcp output; it finds the transporter of this kcp handle. The buffer
 			// is copied into a pooled array because kcp owns buf.
-			STTransporterSSL s_transporter;
-			if (!s_transporters.TryGetValue(kcp, out s_transporter) || s_transporter.transportState == TransportState.closed)
+			STTransporterSSL transporter;
+			if (!s_transporters.TryGetValue(kcp, out transporter) || transporter.transportState == TransportState.closed)
 				return 1;
 			byte[] msgObj = StreamBufferPool.GetBuffer(len);
 			Marshal.Copy(buf, msgObj, 0, len);
-			s_transporter.SendMessage(msgObj);
+			transporter.SendMessage(msgObj);
 			return 1;
 		}
 		
 		private void SendThread(object o)
 		{
-            List<byte[]> tempList = new List<byte[]>(10);
+            List<byte[]> workMsgQueue = new List<byte[]>(10);
 			while (mSendWork)
 			{
 				if (mSendWork == false) break;
@@ -212,12 +212,12 @@ namespace Networks
 				// the thread on an empty queue.
 				if (mSendMsgQueue.Empty()) continue;
 
-				mSendMsgQueue.MoveTo(tempList);
+				mSendMsgQueue.MoveTo(workMsgQueue);
 				try
 				{
-					for (int i = 0; i < tempList.Count; ++i)
+					for (int i = 0; i < workMsgQueue.Count; ++i)
 					{
-						byte[] item = tempList[i];
+						byte[] item = workMsgQueue[i];
 						if (mSendWork == false) break;
 
 						if (mIsTcp)
@@ -255,12 +255,12 @@ namespace Networks
 				{
 					// Buffers go back to the pool whether or not they were sent; SendMessage hands
 					// ownership to the queue.
-					for (int i = 0; i < tempList.Count; ++i)
+					for (int i = 0; i < workMsgQueue.Count; ++i)
 					{
-						StreamBufferPool.RecycleBuffer(tempList[i]);
+						StreamBufferPool.RecycleBuffer(workMsgQueue[i]);
 					}
 
-					tempList.Clear();
+					workMsgQueue.Clear();
 				}
 			}
 
@@ -324,10 +324,10 @@ namespace Networks
 			int len = limit - offset;
 			// Bytes still missing from the header; bufferOffset carries a partial header over from
 			// earlier chunks.
-			int tmp = HeadLength - bufferOffset;
-			if (len >= tmp)
+			int need = HeadLength - bufferOffset;
+			if (len >= need)
 			{
-				writeBytes(bytes, offset, tmp, bufferOffset, headBuffer);
+				writeBytes(bytes, offset, need, bufferOffset, headBuffer);
 
 				// Length is the big-endian 24-bit value in bytes 1 to 3; byte 0 is ignored. Header
 				// 00 00 01 2C gives 300, so a 304-byte buffer is taken.
@@ -336,7 +336,7 @@ namespace Networks
 				buffer = StreamBufferPool.GetBuffer(HeadLength + pkgLength);
 				writeBytes(headBuffer, 0, HeadLength, buffer);
 
-				offset += tmp;
+				offset += need;
 				bufferOffset = HeadLength;
 
 				transportState = TransportState.readBody;

@@ -107,7 +107,7 @@ namespace Pomelo.DotNetClient
                 }
             });
 
-            timeoutSecond = 0;
+            connectingUpdates = 0;
         }
 
         public void reConnect()
@@ -122,11 +122,11 @@ namespace Pomelo.DotNetClient
                     NetWorkChanged(NetWorkState.CONNECTED);
                 }
             });
-            timeoutSecond = 0;
+            connectingUpdates = 0;
         }
 
-        private uint second = 0;
-        private uint timeoutSecond = 0;
+        private uint kcpClock = 0;
+        private uint connectingUpdates = 0;
 
         public override void update(float time)
         {
@@ -134,9 +134,9 @@ namespace Pomelo.DotNetClient
             {
                 // This counts update calls, not seconds, assuming 60 calls per second. For
                 // example, connectTimeoutMSec 5000 gives 300 calls.
-                timeoutSecond++;
+                connectingUpdates++;
 
-                if (timeoutSecond > connectTimeoutMSec * 60 / 1000)
+                if (connectingUpdates > connectTimeoutMSec * 60 / 1000)
                 {
                     // Retries run with reConnectTimes 0 to 3, so there are 4 reconnects after the
                     // first attempt before giving up.
@@ -148,7 +148,7 @@ namespace Pomelo.DotNetClient
                     else
                     {
                         reConnectTimes++;
-                        timeoutSecond = 0;
+                        connectingUpdates = 0;
                         reConnect();
                     }
                 }
@@ -171,10 +171,10 @@ namespace Pomelo.DotNetClient
             {
                 // The KCP clock advances a fixed 16 ms per call, roughly one frame at 60 fps, and
                 // ignores the time argument.
-                second += 16;
+                kcpClock += 16;
                 if (kcpSocket != IntPtr.Zero)
                 {
-                    KCP.kcp.istkcp_update(kcpSocket, second);
+                    KCP.kcp.istkcp_update(kcpSocket, kcpClock);
                     // All complete messages are drained each tick. The loop stops if processing
                     // disposed the client.
                     while (!disposed)
