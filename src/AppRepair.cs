@@ -42,8 +42,6 @@ public class AppRepair : MonoBehaviour
             Button btn = buttonNode.GetComponent<Button>();
             if (null != btn)
             {
-                btn.onClick.RemoveListener(onClickRepair);
-                btn.onClick.AddListener(onClickRepair);
                 // The button starts disabled even with its listener attached; it stays unusable
                 // until something else sets interactable.
                 btn.interactable = false;
@@ -83,7 +81,6 @@ public class AppRepair : MonoBehaviour
             Button btn = buttonNode.GetComponent<Button>();
             if (null != btn)
             {
-                btn.onClick.RemoveListener(onClickRepair);
                 btn.onClick.AddListener(onClickRepair);
             }
         }
