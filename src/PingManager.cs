@@ -38,7 +38,6 @@ internal class PingResultItemData
 [XLua.LuaCallCSharp]
 public class PingManager : MonoSingleton<PingManager>
 {
-    private List<PingResultItemData> pingResultList = new List<PingResultItemData>();
     private Dictionary<string, PingData> pingObjects = new Dictionary<string, PingData>();
     private System.Action<string> _callBack;
     private string _strJson;
