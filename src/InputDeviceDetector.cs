@@ -370,6 +370,8 @@ public class InputDeviceDetector : MonoBehaviour
     {
         controllerDetector.OnLastInputTypeChanged -= ControllerDetector_OnLastInputTypeChanged;
         InputManager.OnActiveDeviceChanged -= InputManager_OnActiveDeviceChanged;
+        InputManager.OnDeviceAttached -= InputManager_OnDeviceAttached;
+        InputManager.OnDeviceDetached -= InputManager_OnDeviceDetached;
     }
 
     /// <summary>

@@ -124,6 +124,7 @@ public class KPageView : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
         // Every child counts as free again, so PopPage reuses them in child order before it clones
         // the template.
         freePageCount = rect.content.childCount;
+        posList.Clear();
 
         if (count <= 0)
         {
@@ -134,7 +135,6 @@ public class KPageView : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
         {
 			PopPage(i);
         }
-        posList.Clear();
 		// 记录索引，如果OnEnable时再初始化，这个索引为-1
 		_page = page;
         if (gameObject.activeInHierarchy)
@@ -317,13 +317,17 @@ public class KPageView : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDra
 	/// <summary>
 	/// Scales the current page and its neighbours by pageScale + cos(d × scaleLerp) × (1 -
 	/// pageScale), with d clamped to ±interval. With pageScale 0.8: d = 0 gives 1, d = interval/2
-	/// gives 0.941, d ≥ interval gives 0.8. LateUpdate also calls this with null during glides.
+	/// gives 0.941, d ≥ interval gives 0.8. LateUpdate also calls this with null during glides,
+	/// which pick the nearest page with no drag to amplify.
 	/// </summary>
 	public void OnDrag(PointerEventData eventData) {
 		if (!isPageScale || usedList.Count <= 1) {
 			return;
 		}
 
+		if (eventData == null) {
+			startDragHorizontal = rect.horizontalNormalizedPosition;
+		}
 		int index = GetIndex();
 		
 		var curPage = usedList[index];

@@ -61,6 +61,7 @@ namespace Game.Tests
             Rt("Page", content, 600, 300);
             view.gameObject.AddComponent<ScrollRect>().content = content;
             var pages = view.gameObject.AddComponent<KPageView>();
+            pages.isPageScale = true;
             RectTransform dots = Rt("Dots", null, 100, 20);
             dots.gameObject.AddComponent<HorizontalLayoutGroup>();
             var group = dots.gameObject.AddComponent<ToggleGroup>();
@@ -80,6 +81,8 @@ namespace Game.Tests
             Frames(30);
             Assert.Equal(-1240f, content.anchoredPosition.x, 2);
             Assert.True(Dot(dots, 2).isOn && !Dot(dots, 0).isOn);
+            // the glide rescales each page it passes, so the first ends at the page scale
+            Assert.Equal((0.8f, 1f), (pages.GetPage(0).transform.localScale.x, pages.GetPage(2).transform.localScale.x));
 
             // 200 px back from the last page, amplified by the sensitivity, lands on the middle page,
             // one page width plus the spacing from the start.
@@ -91,6 +94,11 @@ namespace Game.Tests
             Assert.Equal(1, pages.CurrentPageIndex);
             Assert.Equal(-620f, content.anchoredPosition.x, 2);
             Assert.True(Dot(dots, 1).isOn && !Dot(dots, 2).isOn);
+
+            // no pages left: there is no page to go to
+            pages.Init(0);
+            pages.PageTo(1);
+            Assert.Equal(new[] { 0, 2, 1 }, changed);
         }
 
         [Fact]
@@ -369,6 +377,8 @@ namespace Game.Tests
             EngineLoop.Frame();
             FieldInfo next = typeof(InputDeviceDetector).GetField("nextDeviceType", BindingFlags.NonPublic | BindingFlags.Instance);
             Assert.Equal(InputDeviceDetector.InputDeviceType.Touch, next.GetValue(detector));
+            InputManager.AttachDevice(pad);
+            Assert.Equal(0, detector.JoystickCount);
         }
 
         static Button Control(string name, Transform parent, float x, float y)
