@@ -301,7 +301,7 @@ public class STUtils
         string[] arrayVersionNum = strVer.Split('.');
         for (int i = 0; i < arrayVersionNum.Length; i++)
         {
-            double weight = 10;
+            double weight = 1000;
             double scale = arrayVersionNum.Length - i - 1;
             result += Math.Pow(weight, scale) * Convert.ToInt32(arrayVersionNum[i]);
         }
@@ -364,6 +364,8 @@ public class STUtils
         CoroutineUtils.Instance.OpenCamera();
     }
 
+    public static WebCamTexture m_currentCamTexture;
+
     public static IEnumerator StartOpenCamera()
     {
         yield return Application.RequestUserAuthorization(UserAuthorization.WebCam);
@@ -372,7 +374,7 @@ public class STUtils
             WebCamDevice[] devices = WebCamTexture.devices;
             if (devices != null && devices.Length > 0)
             {
-                WebCamTexture m_currentCamTexture = new WebCamTexture(devices[0].name, Screen.width, Screen.height, 60);
+                m_currentCamTexture = new WebCamTexture(devices[0].name, Screen.width, Screen.height, 60);
                 m_currentCamTexture.Play();
             }
             else

@@ -167,6 +167,7 @@ namespace Game.Tests
         public void STUtilsTimeChannelCryptoComponentsScreenshotsAndUmeng()
         {
             Assert.Equal("01:01:01", new STUtils().GetSecondString(3661));
+            Assert.True(STUtils.GetVerNum("1.10.0") < STUtils.GetVerNum("2.0.0"));
             Assert.Equal(DateTimeOffset.FromUnixTimeSeconds(86400).LocalDateTime.ToString("yyyy-MM-dd HH:mm"), STUtils.NormalizeTimpstamp(86400, "yyyy-MM-dd HH:mm"));
             var utc = new DateTime(2020, 1, 2, 3, 4, 5, DateTimeKind.Utc);
             Assert.Equal(utc, STUtils.UnixTimestampToDateTime(utc, STUtils.DateTimeToUnixTimestamp(utc)));
